@@ -1,0 +1,27 @@
+namespace OPC_Milestone
+{
+    class OPC_CommandToSendInDelay
+    {
+        public int timeDelayBeforeSend;
+        public int counterDelayBeforeSend;
+        public int indegGateway;
+        public int indexEntity;
+        public type_CommandToSendInDelay typeCommand;
+
+
+        public OPC_CommandToSendInDelay(int _timeDelayBeforeSend, int _indegGateway, int _indexEntity, type_CommandToSendInDelay _typeCommand)
+        {
+            timeDelayBeforeSend = _timeDelayBeforeSend;
+            counterDelayBeforeSend = timeDelayBeforeSend;
+            indegGateway = _indegGateway;
+            indexEntity = _indexEntity;
+            typeCommand = _typeCommand;
+        }
+
+        public int decreaseCounterDelayBeforeSend(int delay)
+        {
+            counterDelayBeforeSend = counterDelayBeforeSend - delay;
+            return counterDelayBeforeSend;
+        }
+    }
+}
