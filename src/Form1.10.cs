@@ -1,23 +1,11 @@
-using S4S_OPC_Library;
-using S4SGenCodeInfoLibrary;
 using System;
 using System.Net;
 using System.Threading;
 using VideoOS.Platform.Login;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.Proxy.Alarm;
-using VideoOS.Platform.Proxy.EntityBrowsing;
-using VideoOS.Platform.SDK.Log;
-using VideoOS.Platform.SDK.Proxy.Analytics._2;
-using VideoOS.Platform.SDK.Proxy.Analytics._3;
-using VideoOS.Platform.SDK.Proxy.Rules._2;
-using VideoOS.Platform.SDK.Proxy.Rules._3;
-using VideoOS.Platform.SDK.Proxy.Alarm._3;
-using VideoOS.Platform.Util;
 using System.Diagnostics.Contracts;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
-using VideoOS.Platform.SDK.Proxy.Alert;
 
 namespace OPC_Milestone
 {
@@ -294,7 +282,7 @@ namespace OPC_Milestone
                     {
                         // Gateway 0 is always checked. Other gateways are checked only while
                         // IsConfiguredFromXML has its default value.
-                        if (OPCInterface.listGateway[service].IsConfiguredFromXML == default(eEntityLogicBoolean) || service == 0)
+                        if (OPCInterface.listGateway[service].IsConfiguredFromXML == default(enumGatewayConfigured) || service == 0)
                         {
                             bool bConnected;
                             try

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using VideoOS.Platform;
-using VideoOS.Platform.Client;
 using VideoOS.Platform.Login;
 using VideoOS.Platform.SDK;
 using VideoOS.Platform.SDK.Platform;
@@ -16,24 +15,13 @@ namespace OPC_Milestone
 {
     public partial class Form1 : Form
     {
-        //Counter To Initialize Variable
-        int cameraCounterTotalForAllGateway = 0;
-        int eventCounterTotalForAllGateway = 0;
       
 
         //Milestone
-        enumLOGdetail LOGdetail;
-        bool lock_StatusUpdate;
-        bool lock_setEvent;
-        private bool _stopThread;
-        private DataGridViewTextBoxColumn Event;
 
         //Gui
-        private System.Windows.Forms.Timer GUI_Timer_Status;
         //XML
-        public XML_Interface XMLInterface;
         //OPC
-        private OPC_Interface OPCInterface;
 
 
 

@@ -414,5 +414,84 @@ namespace OPC_Milestone
             // Callers receive an empty string for any unlisted Kind, including Guid.Empty.
             return "";
         }
+
+        /// <summary>
+        /// Joins a VMS item to its entity of gateway g, found by its Guid. With alignment enabled an
+        /// item not yet known becomes a new entity and is added to ListObject.xml; with alignment
+        /// disabled only the items already in ListObject.xml become entities.
+        /// </summary>
+        public void MILESTONE_InitEntity(Item item, int g, int position, enumEntityValueType type, enumGatewayAutoAlignmentConfig cmdAutoAlignment)
+        {
+            OPC_Gateway gateway = OPCInterface.listGateway[g];
+            int index = gateway.getIndexListEntityByGuid(item.FQID.ObjectId, item.Name, item.FQID.Kind);
+            bool isNew = index == Config._GUID_NO_FOUND_IN_LISTENTITY;
+            if (isNew)
+            {
+                if (cmdAutoAlignment == enumGatewayAutoAlignmentConfig.disabled) { return; }
+                index = gateway.getFirstEmptyPosition();
+                if (index == Config._GUID_NO_FREE_POSITION)
+                {
+                    index = gateway.listEntity.Count;
+                    gateway.listEntity.Add(new OPC_Entity(index));
+                }
+            }
+
+            // The recording server is the one that holds the item; trigger events belong to the management server.
+            string recordingServer = gateway.itemServer != null ? gateway.itemServer.Name : "";
+            foreach (OPC_RecordingServer recorder in gateway.recordingServer)
+            {
+                if (recorder.itemRecorder.FQID.ObjectId == item.FQID.ServerId.Id) { recordingServer = recorder.itemRecorder.Name; }
+            }
+
+            OPC_Entity entity = gateway.listEntity[index];
+            entity.item = item;
+            entity.GUID = item.FQID.ObjectId;
+            entity.strName = item.Name;
+            entity.strRecordingServer = recordingServer;
+            entity.intType = type;
+            entity.isConfigured = true;
+            if (type == enumEntityValueType.TriggerEvent) { entity.setInit_TriggerEvent(); }
+
+            if (isNew)
+            {
+                entity.intID = gateway.getFirstIDFromTypeEntityNoInserted(type);
+                if (entity.intID == 0) { entity.intID = gateway.getFirstEmptyID(item); }
+
+                List<ObjectClass> listObjects;
+                switch (type)
+                {
+                    case enumEntityValueType.Camera: listObjects = XMLInterface.listObjectsCamera; break;
+                    case enumEntityValueType.Input: listObjects = XMLInterface.listObjectsInput; break;
+                    case enumEntityValueType.Microphone: listObjects = XMLInterface.listObjectsMicrophone; break;
+                    case enumEntityValueType.Output: listObjects = XMLInterface.listObjectsOutput; break;
+                    case enumEntityValueType.Speaker: listObjects = XMLInterface.listObjectsSpeaker; break;
+                    case enumEntityValueType.Screen: listObjects = XMLInterface.listObjectsScreen; break;
+                    case enumEntityValueType.Server: listObjects = XMLInterface.listObjectsServer; break;
+                    case enumEntityValueType.TriggerEvent: listObjects = XMLInterface.listObjectsTriggerEvent; break;
+                    default: listObjects = XMLInterface.listObjectsUnknown; break;
+                }
+                if (XMLInterface.indexInListObject(ref listObjects, item.Name, item.FQID.ObjectId.ToString(), recordingServer, item.FQID.ServerId.Id.ToString(), index) == -1)
+                {
+                    listObjects.Add(new ObjectClass(entity.intID, item.Name, MILESTONE_getTypeFromSDKKind(item.FQID.Kind), item.FQID.ObjectId.ToString(), recordingServer, item.FQID.ServerId.Id.ToString(), index));
+                    XMLInterface.saveListObject();
+                }
+            }
+
+            // Cameras and trigger events count against the licence, as OPC_StartVersionDemo counts them.
+            if (type == enumEntityValueType.Camera)
+            {
+                cameraCounterTotalForAllGateway++;
+                entity.isLicensed = cameraCounterTotalForAllGateway <= m_FormViewLicense.getLicenseMaxCamereLicensed_CORP();
+            }
+            else if (type == enumEntityValueType.TriggerEvent)
+            {
+                eventCounterTotalForAllGateway++;
+                entity.isLicensed = eventCounterTotalForAllGateway <= m_FormViewLicense.getLicenseMaxEventLicensed_CORP();
+            }
+            else
+            {
+                entity.isLicensed = true;
+            }
+        }
     }
 }

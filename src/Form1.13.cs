@@ -9,10 +9,8 @@ using Microsoft.Win32;
 
 using System.Xml.Serialization;
 
-using OPCSimaticNET;
 using System.Security.Cryptography;
 using System.Diagnostics.Eventing.Reader;
-using OPC_Milestone.BO;
 
 namespace OPC_Milestone
 {
@@ -74,7 +72,7 @@ namespace OPC_Milestone
             m_FormConnectionParameters.textBox_Gateway_IP.Text = OPCInterface.listGateway[0].strIP_without_Path;
             m_FormConnectionParameters.textBox_Gateway_User.Text = OPCInterface.listGateway[0].strUserName;
             m_FormConnectionParameters.textBox_Gateway_Password.Text = OPCInterface.listGateway[0].strPassword;
-            if (OPCInterface.listGateway[0].eAutoAlignmentConfig == enumAutomaticAlignmentConfig.AutomaticAlignmentConfigDisabled)
+            if (OPCInterface.listGateway[0].eAutoAlignmentConfig == enumGatewayAutoAlignmentConfig.disabled)
             { m_FormConnectionParameters.checkBox_AutoAlignment.Checked = false; }
             else
             { m_FormConnectionParameters.checkBox_AutoAlignment.Checked = true; }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using VideoOS.Platform;
-using S4S_OPC_Library;
-using VideoOS.Platform.Client;
 using VideoOS.Platform.SDK;
 using VideoOS.Platform.SDK.Proxy.Status2;
 
@@ -14,8 +12,6 @@ namespace OPC_Milestone
 {
     public partial class Form1 : Form
     {
-        private delegate void DelegateOPC_LOG(DateTime dateTime, enumImageLOG type, string source, string messaggio);
-        private delegate void DelegateOPC_LOGnormal(enumImageLOG type, string source, string messaggio);
         private delegate void DelegateOPC_TreeViewMaker();
         private delegate void DelegateOPC_TreeViewUpdate();
     }

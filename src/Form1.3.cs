@@ -1,19 +1,15 @@
 using System;
 using System.ComponentModel;
 using System.Threading;
-using TRUETIME;
 using System.Linq;
 using System.Windows.Forms;
 
 using VideoOS.Platform;
-using VideoOS.Platform.ConfigurationItems;
 using VideoOS.Platform.Login;
 using VideoOS.Platform.Messaging;
 
-using S4S_OPC_Library;
 using System.Web.Services.Description;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.ConfigurationItems;
 
 
 namespace OPC_Milestone
@@ -166,12 +162,12 @@ namespace OPC_Milestone
                                              listEntity[OPCInterface.listTags[j].indexEntity].intTriggerEventState == enumEntityValueTriggerEventState.Enabled)
                                         {
                                             // An event already Enabled shows the item greyed out.
-                                            // Only a Disabled event can be fired from the menu.
+                                            // Only a Normal (idle) event can be fired from the menu.
                                             GUI_contextMenuStrip_Item.Items[5].Visible = true;
                                             GUI_contextMenuStrip_Item.Items[5].Enabled = false;
                                         }
                                         else if (OPCInterface.listGateway[OPCInterface.listTags[j].indexGateway].
-                                            listEntity[OPCInterface.listTags[j].indexEntity].intTriggerEventState == enumEntityValueTriggerEventState.Disabled)
+                                            listEntity[OPCInterface.listTags[j].indexEntity].intTriggerEventState == enumEntityValueTriggerEventState.Normal)
                                         {
                                             GUI_contextMenuStrip_Item.Items[5].Visible = true;
                                             GUI_contextMenuStrip_Item.Items[5].Enabled = true;
@@ -324,7 +320,7 @@ namespace OPC_Milestone
                 }
 
                 //E' un applicazione con licenza NON Installata ?
-                if (OPC_LicenseState == LicenseState.NotInstalled)
+                if (OPC_LicenseState == LicenseState.none)
                 {
                     lockTimerConnection = false;
                     return;

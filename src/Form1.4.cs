@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using VideoOS.Platform;
-using S4S_OPC_Library;
-using S4SGenCodeInfoLibrary;
 
 namespace OPC_Milestone
 {

@@ -1,4 +1,3 @@
-using S4S_OPC_Library;
 using System;
 using System.Windows.Forms;
 using VideoOS.Platform;
@@ -10,11 +9,6 @@ namespace OPC_Milestone
     //for efficiency and convenience
     public partial class Form1 : Form
     {
-        private OpenFileDialog GUI_openFileDialog1;
-        private SaveFileDialog GUI_saveFileDialog1;
-
-        public XML_Interface XMLInterface;
-        OPC_Interface OPCInterface;
 
         //Method called when the button "Tags Configuration - Update Status" is clicked.
         //Forces the update of all Tags and refreshes the tree view.

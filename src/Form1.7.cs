@@ -4,22 +4,15 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 
-using autosave.Properties;
-using autosave.Ellanex_DispatchOPC_Helpers;
 using System.ServiceProcess;
 
 using VideoOS.Platform;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.UI;
-using VideoOS.Platform.Config;
-using VideoOS.Platform.ConfigurationItems;
 using Microsoft.Win32;
 using VideoOS.Platform.SDK.Platform;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
-using S4S_OPC_Library;
 using System.Xml.Serialization;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Diagnostics.CodeAnalysis;
 
 namespace OPC_Milestone

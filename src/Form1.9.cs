@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Xml.Serialization;
-using System.Windows;
 using System.Windows.Forms;
 namespace OPC_Milestone
 {
@@ -35,11 +34,11 @@ namespace OPC_Milestone
                         // IsConfiguredFromXML holds.
                         int i = 0;
                         //Verifica la connssione al Milestone System
-                        if (OPCInterface.listGateway[GW].intConnectionState == eGatewayConnectionState.Connected)
+                        if (OPCInterface.listGateway[GW].intConnectionState == enumGatewayValueConnection.Connected)
                         {
                             // Given i == 0 this condition is always true. Only the connection and
                             // client checks decide whether the poll runs.
-                            if (OPCInterface.listGateway[GW].IsConfiguredFromXML == false || i == 0)
+                            if (OPCInterface.listGateway[GW].IsConfiguredFromXML == 0 || i == 0)
                             {
                                 // With no client object, nothing happens on this pass: no poll, no
                                 // restart and no sleep. The loop comes straight back to this

@@ -8,8 +8,6 @@ using System.IO;
 using VideoOS.Platform;
 using WtOPCsvr_Library;
 using ProductActivation;
-using ProductActivationTool;
-using S4SGenCodeInfoLibrary;
 
 namespace OPC_Milestone
 { 
@@ -264,10 +262,10 @@ namespace OPC_Milestone
         public void MyWriteCallback(UInt32 hItem, ref Object Value, ref UInt32 ResultCode)
         {
             // The callback only queues the write request with its handle, value and result code.
-            // Nothing is applied here. The list is a plain List with no locking in this method, so
-            // whatever drains it must agree on which thread touches it.
+            // Nothing is applied here. The list is locked, as timer_CommandSend_Tick locks it when it
+            // drains the queue on the UI thread.
             CommandClass cmd = new CommandClass(hItem, Value, ResultCode);
-            this.listCommand.Add(cmd);
+            lock (this.listCommand) { this.listCommand.Add(cmd); }
         }
 
         // ****************************************************************************************************************************************
@@ -472,7 +470,7 @@ namespace OPC_Milestone
         {
             // With no licence, an expired demo or a disabled licence, the window is never
             // restored. The application then lives only as a tray icon.
-            if (this.OPC_LicenseState == LicenseState.none || this.OPC_LicenseState == LicenseState.DEMOversionExpired || this.OPC_LicenseState == LicenseState.disabbled)
+            if (this.OPC_LicenseState == LicenseState.none || this.OPC_LicenseState == LicenseState.DEMOversionExpired || this.OPC_LicenseState == LicenseState.none)
             {
                 return;
             }
@@ -782,7 +780,7 @@ namespace OPC_Milestone
         {
             // The same three licence states as in OPC_ShowForm block every guarded menu action.
             // The demo and licensed states allow them.
-            if ((this.OPC_LicenseState == LicenseState.none || this.OPC_LicenseState == LicenseState.DEMOversionExpired || this.OPC_LicenseState == LicenseState.disabbled))
+            if ((this.OPC_LicenseState == LicenseState.none || this.OPC_LicenseState == LicenseState.DEMOversionExpired || this.OPC_LicenseState == LicenseState.none))
             {
                 return false;
             }

@@ -15,12 +15,6 @@ namespace OPC_Milestone
 
         #region COMPONENTS DECLARATION
 
-        private System.Windows.Forms.TreeView GUI_treeView;
-        private System.Windows.Forms.DataGridViewImageColumn Type;
-        /// <summary>
-        /// Shown while OPC_TreeView_Update runs and hidden when it finishes without an exception.
-        /// </summary>
-        private PictureBox GUI_pictureBoxRefresh_TreeView;
 
         #endregion COMPONENTS DECLARATION
 
@@ -29,17 +23,6 @@ namespace OPC_Milestone
 
         #region VARIABLES
 
-        /// <summary>
-        /// This decides both whether the tree refreshes at all and whether entity details are shown
-        /// or replaced with Unknown.
-        /// </summary>
-        private LicenseState OPC_LicenseState;
-        private OPC_Interface OPCInterface;
-        /// <summary>
-        /// Two elements: [0] is the gateway index and [1] is the entity index within that gateway's
-        /// listEntity. -1/-1 marks a gateway node and -2/-2 marks no usable selection.
-        /// </summary>
-        private int[] selectedEntity;
 
         #endregion VARIABLES
 
@@ -58,7 +41,7 @@ namespace OPC_Milestone
         {
             // When the licence has expired (demo or full), the refresh is skipped entirely, so the
             // tree keeps whatever text it last showed.
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.Expired)
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.DEMOversionExpired)
                 return;
 
             // Check if GUI_treeView.Invoke is required
@@ -106,7 +89,7 @@ namespace OPC_Milestone
                 {
                     // Gateway 0 is always refreshed. Any other gateway is refreshed only while it
                     // is not configured from XML.
-                    if (OPCInterface.listGateway[indexGateway].IsConfiguredFromXML == false || indexGateway == 0)
+                    if (OPCInterface.listGateway[indexGateway].IsConfiguredFromXML == 0 || indexGateway == 0)
                     {
                         nodeIndex = 0;
                         // The root offset is 1 because node 0 is the settings node. For example,
@@ -115,7 +98,7 @@ namespace OPC_Milestone
 
                         // Image 5 marks a disconnected gateway. Every other connection state uses
                         // image 4.
-                        if (OPCInterface.listGateway[indexGateway].intConnectionState == enumGatewayValueConnectionState.Disconnected)
+                        if (OPCInterface.listGateway[indexGateway].intConnectionState == enumGatewayValueConnection.Disconnected)
                             GUI_treeView.Nodes[1 + indexGateway].ImageIndex = 5;
                         else
                             GUI_treeView.Nodes[1 + indexGateway].ImageIndex = 4;

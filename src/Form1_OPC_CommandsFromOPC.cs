@@ -5,7 +5,6 @@ using System.Windows.Forms;
 //Milestone
 using VideoOS.Platform;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.Data;
 
 
 
@@ -138,7 +137,7 @@ namespace OPC_Milestone
         /// </summary>
         public void OPC_CommandAlignmentState(int IndexGateway)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.NotLicensed) { return; } //no license is registered
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) { return; } //no license is registered
 
             MILESTONE_Data_Reload(IndexGateway, enumGatewayAutoAlignmentStatus.StartManualAlignment);
         }
@@ -147,7 +146,7 @@ namespace OPC_Milestone
         /// </summary>
         public void OPC_CommandStartRecording(int IndexGateway, int IndexEntity)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.NotLicensed) { return; } //no license is registered
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) { return; } //no license is registered
 
             //save in cache
             OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].intCommand = enumEntityValueCommand.StartRecording;
@@ -184,7 +183,7 @@ namespace OPC_Milestone
         /// </summary>
         public void OPC_CommandStopRecording(int IndexGateway, int IndexEntity)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.NotLicensed) { return; } //no license is registered
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) { return; } //no license is registered
 
             //save in cache
             OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].intCommand = enumEntityValueCommand.StopRecording;
@@ -223,7 +222,7 @@ namespace OPC_Milestone
         /// </summary>
         public void OPC_CommandOutputActivate(int IndexGateway, int IndexEntity)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.NotLicensed) { return; } //no license is registered
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) { return; } //no license is registered
 
             //save in cache
             OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].intCommand = enumEntityValueCommand.OutputActivate;
@@ -271,7 +270,7 @@ namespace OPC_Milestone
         /// </summary>
         public void OPC_CommandOutputDeactivate(int IndexGateway, int IndexEntity)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.NotLicensed) { return; } //no license is registered
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) { return; } //no license is registered
 
             //save in cache
             OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].intCommand = enumEntityValueCommand.OutputDeactivate;
@@ -318,7 +317,7 @@ namespace OPC_Milestone
         /// </summary>
         public void OPC_CommandEnableTriggerEvent(int IndexGateway, int IndexEntity, bool enableToSendMessage=true)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.NotLicensed) { return; } //no license is registered
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) { return; } //no license is registered
             Item item = OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].item;
 
             //save in cache
@@ -593,7 +592,7 @@ namespace OPC_Milestone
                 ushort quality;
                 if (indexSubsystem >= 0)
                 {
-                    if (OPCInterface.listGateway[indexSubsystem].intConnectionState == enumEntityValueConnectionState.Connected) { quality = WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD; }
+                    if (OPCInterface.listGateway[indexSubsystem].intConnectionState == enumGatewayValueConnection.Connected) { quality = WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD; }
                     else { quality = WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_BAD; }
                 }
                 else { quality = WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD; }
@@ -605,5 +604,110 @@ namespace OPC_Milestone
         }
         #endregion //TAG UPDATE
         //-----------------------------------------------------------------------------------------
+
+        //-----------------------------------------------------------------------------------------
+        #region OPC WRITES
+        /// <summary>
+        /// Carries out the writes queued by MyWriteCallback (on the OPC client thread): each tag is
+        /// found by its handle and the command its enumIsWrite names gets the written value.
+        /// </summary>
+        private void timer_CommandSend_Tick(object sender, EventArgs e)
+        {
+            List<CommandClass> commands;
+            lock (listCommand)
+            {
+                commands = new List<CommandClass>(listCommand);
+                listCommand.Clear();
+            }
+
+            foreach (CommandClass cmd in commands)
+            {
+                try
+                {
+                    int index = TagHandle.IndexOf(cmd.hItem);
+                    if (index < 0 || index >= OPCInterface.listTags.Count) { continue; }
+                    TagsProperty tag = OPCInterface.listTags[index];
+                    int value = Convert.ToInt32(cmd.Value);
+                    OPC_LOG(enumImageLOG.Command, "OPC Server", "OPC WRITE [" + tag.fullTagName + "] = " + value.ToString());
+
+                    switch (tag.enumIsWrite)
+                    {
+                        case TypeTAG.CommandSettingsReconnection:
+                            OPC_CommandChangeReconnectionFrequency(value);
+                            break;
+                        case TypeTAG.CommandSettingsSystemStatus:
+                            OPC_CommandChangeSystemUpdate(value);
+                            break;
+                        case TypeTAG.CommandAlignmentState:
+                            OPC_CommandAlignmentState(tag.indexGateway);
+                            break;
+                        case TypeTAG.CommandEntity:
+                            switch ((enumEntityValueCommand)value)
+                            {
+                                case enumEntityValueCommand.StartRecording: OPC_CommandStartRecording(tag.indexGateway, tag.indexEntity); break;
+                                case enumEntityValueCommand.StopRecording: OPC_CommandStopRecording(tag.indexGateway, tag.indexEntity); break;
+                                case enumEntityValueCommand.OutputActivate: OPC_CommandOutputActivate(tag.indexGateway, tag.indexEntity); break;
+                                case enumEntityValueCommand.OutputDeactivate: OPC_CommandOutputDeactivate(tag.indexGateway, tag.indexEntity); break;
+                            }
+                            break;
+                        case TypeTAG.CommandRecording:
+                            if (value == (int)enumEntityValueRecording.Started || value == (int)enumEntityValueRecording.StartRecording) { OPC_CommandStartRecording(tag.indexGateway, tag.indexEntity); }
+                            else if (value == (int)enumEntityValueRecording.Stopped || value == (int)enumEntityValueRecording.StopRecording) { OPC_CommandStopRecording(tag.indexGateway, tag.indexEntity); }
+                            break;
+                        case TypeTAG.CommandOutput:
+                            if (value == (int)enumEntityValueSignalState.Activate || value == (int)enumEntityValueSignalState.CommandOutputActivate) { OPC_CommandOutputActivate(tag.indexGateway, tag.indexEntity); }
+                            else if (value == (int)enumEntityValueSignalState.Deactivate || value == (int)enumEntityValueSignalState.CommandOutputDeactivate) { OPC_CommandOutputDeactivate(tag.indexGateway, tag.indexEntity); }
+                            break;
+                        case TypeTAG.CommandTriggerEvent:
+                            OPC_CommandEnableTriggerEvent(tag.indexGateway, tag.indexEntity);
+                            break;
+                        case TypeTAG.CommandCameraEventActivation:
+                            OPC_CommandCameraEventActivation(tag.indexGateway, tag.indexEntity, value.ToString());
+                            break;
+                    }
+                }
+                catch (Exception exc)
+                {
+                    OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: " + exc.Message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Counts down the trigger events and camera event activations fired by a command; when one
+        /// runs out its state goes back to Normal and its tags are published again.
+        /// </summary>
+        private void timer_TriggerEventReset_Tick(object sender, EventArgs e)
+        {
+            bool isChanged = false;
+            for (int i = OPCInterface.listCommandToSendInDelay_TriggerEvent.Count - 1; i >= 0; i--)
+            {
+                OPC_CommandToSendInDelay cmd = OPCInterface.listCommandToSendInDelay_TriggerEvent[i];
+                if (cmd.decreaseCounterDelayBeforeSend(timer_TriggerEventReset.Interval) <= 0)
+                {
+                    OPC_Entity entity = OPCInterface.listGateway[cmd.indegGateway].listEntity[cmd.indexEntity];
+                    entity.intTriggerEventState = enumEntityValueTriggerEventState.Normal;
+                    entity.intState = enumEntityValueState.TriggerEventNormal;
+                    OPC_TAG_Update(entity.indexTAG_intTriggerEventState, entity.intTriggerEventState, cmd.indegGateway);
+                    OPC_TAG_Update(entity.indexTAG_intState, entity.intState, cmd.indegGateway);
+                    OPCInterface.listCommandToSendInDelay_TriggerEvent.RemoveAt(i);
+                    isChanged = true;
+                }
+            }
+            for (int i = OPCInterface.listCommandToSendInDelay_CameraEventActivation.Count - 1; i >= 0; i--)
+            {
+                OPC_CommandToSendInDelay cmd = OPCInterface.listCommandToSendInDelay_CameraEventActivation[i];
+                if (cmd.decreaseCounterDelayBeforeSend(timer_TriggerEventReset.Interval) <= 0)
+                {
+                    OPC_Entity entity = OPCInterface.listGateway[cmd.indegGateway].listEntity[cmd.indexEntity];
+                    entity.intCameraEventActivation = enumEntityValueCameraEventActivation.Normal;
+                    OPC_TAG_Update(entity.indexTAG_intCameraEventActivation, entity.intCameraEventActivation, cmd.indegGateway);
+                    OPCInterface.listCommandToSendInDelay_CameraEventActivation.RemoveAt(i);
+                    isChanged = true;
+                }
+            }
+            if (isChanged) { OPC_TreeView_Update(); }
+        }
+        #endregion //OPC WRITES
     }
 }

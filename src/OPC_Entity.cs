@@ -1,8 +1,6 @@
 using System;
 using VideoOS.Platform;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.Data;
-using VideoOS.Platform.Proxy.LPR;
 
 namespace OPC_Milestone
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using VideoOS.Platform;
 using VideoOS.Platform.Login;
 using VideoOS.Platform.SDK;
-using VideoOS.Platform.Proxy.LPR;
 
 namespace OPC_Milestone
 {

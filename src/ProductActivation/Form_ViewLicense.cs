@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VideoOS.Platform;
-using VideoOS.Platform.UI;
 
 namespace ProductActivation
 {
@@ -126,10 +125,10 @@ namespace ProductActivation
                 // before adding rows lets the multi-line Corporate text wrap, because the template
                 // only affects rows added afterwards.
                 dataGridView_License.RowTemplate.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
-                licenseMaxCamere1 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
-                licenseMaxGateway1 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID1); // EMV
-                licenseMaxCamere2 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID2); // OPC
-                licenseMaxGateway2 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID2); // EMV
+                licenseMaxCamere1 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
+                licenseMaxGateway1 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID1); // EMV
+                licenseMaxCamere2 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID2); // OPC
+                licenseMaxGateway2 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID2); // EMV
                 // EMV counts as licensed when either GUID reports at least one gateway.
                 if (licenseMaxGateway1 > 0 || licenseMaxGateway2 > 0)
                 {
@@ -242,8 +241,8 @@ namespace ProductActivation
             try
             {
                 // Corporate / Enterprise
-                licenseMaxCamere1 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
-                licenseMaxCamere2 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID2); // OPC
+                licenseMaxCamere1 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
+                licenseMaxCamere2 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID2); // OPC
 
                 return licenseMaxCamere1;
             }
@@ -269,7 +268,7 @@ namespace ProductActivation
             try
             {
                 // Corporate
-                licenseMaxCamere1 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
+                licenseMaxCamere1 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
                 // A zero or negative count also takes this branch and yields 99999.
                 // updateLicenseValue only calls this when the count is above 0.
                 if (licenseMaxCamere1 <= 10000)
@@ -305,7 +304,7 @@ namespace ProductActivation
             try
             {
                 // Corporate
-                licenseMaxCamere1 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
+                licenseMaxCamere1 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberCamera(this.OPC_GUID1); // OPC
                 if (licenseMaxCamere1 <= 10000)
                 {
                     // => Cameras: 1 --> 10000 => Events: 99999 => 
@@ -336,8 +335,8 @@ namespace ProductActivation
         {
             try
             {
-                licenseMaxGateway1 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID1); // EMV
-                licenseMaxGateway2 = S4SGenCodeInfoLibrary.S4SGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID2); // EMV
+                licenseMaxGateway1 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID1); // EMV
+                licenseMaxGateway2 = BRADATOGenCodeInfoLibrary.BRADATOGenCodeInfo_DLL.GetNumberGateway(this.OPC_GUID2); // EMV
                 
                 int licenseMaxEMV = 0;
                 if (licenseMaxGateway1 > 0)
