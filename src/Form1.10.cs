@@ -273,7 +273,7 @@ namespace OPC_Milestone
             {
                 #region Check connection
                 lock_Connection = true;
-                if (lock_setEvent == true) { return; }
+                if (lock_setEvent == true) { lock_Connection = false; return; }
 
                 try
                 {

@@ -523,7 +523,7 @@ namespace OPC_Milestone
                     break;
                 case enumIconTrayState.waitDisconnectionClient:
                     currentIcon = OPC_Server.Properties.Resources.OPCServerCLOSING;
-                    currentString = "Vendorco.OPC-Milestone-Corporate Waiting Client Disconnection...";
+                    currentString = "Vendorco.OPC-Milestone-Corporate Waiting Client Disconnection";
                     break;
             }
 
