@@ -1202,8 +1202,10 @@ namespace OPC_Milestone
                                         catch (Exception excp)
                                         {
                                             // A GetStatus failure marks the server disconnected,
-                                            // so the next pass goes to the session restart.
+                                            // so the next pass goes to the session restart, and
+                                            // resets the devices of that recording server.
                                             OPCInterface.listGateway[GW].recordingServer[rs].SetStatus(eRecordingServerStatus.disconnected);
+                                            MILESTONE_RecorderDisconnected(GW, rs);
                                             // The exception detail goes into the log only at High
                                             // detail.
                                             if (LOGdetail == enumLOGdetail.High)

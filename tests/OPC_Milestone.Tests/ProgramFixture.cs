@@ -130,10 +130,26 @@ namespace OPC_Milestone.Tests
         public void Answer(string buttonText)
         {
             Form box = WaitForDialog(f => Buttons(f).Any(b => b.Text.Replace("&", "") == buttonText));
-            box.Invoke(new Action(() => Buttons(box).First(b => b.Text.Replace("&", "") == buttonText).PerformClick()));
+            box.BeginInvoke(new Action(() => Buttons(box).First(b => b.Text.Replace("&", "") == buttonText).PerformClick()));
         }
 
         private static IEnumerable<Button> Buttons(Control c) => c.Controls.Cast<Control>().SelectMany(x => (x is Button b ? new[] { b } : new Button[0]).Concat(Buttons(x)));
+
+        /// <summary>Fills the file name of an open file dialog and confirms it.</summary>
+        public void ChooseFile(string path, string button)
+        {
+            Form dialog = WaitForDialog(f => Buttons(f).Any(b => b.Text.Replace("&", "") == button));
+            dialog.BeginInvoke(new Action(() =>
+            {
+                Control name = All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
+                name.Text = path;
+                Buttons(dialog).First(b => b.Text.Replace("&", "") == button).PerformClick();
+            }));
+        }
+
+        public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        public static T Member<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
         public List<string> LogRows()
         {
