@@ -122,7 +122,7 @@ namespace OPC_Milestone.Tests
         public Form WaitForDialog(Func<Form, bool> match, int seconds = 20)
         {
             Form found = null;
-            WaitFor(() => (found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible && match(f))) != null, seconds);
+            WaitFor(() => (found = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && match(f))) != null, seconds);
             return found;
         }
 

@@ -344,10 +344,10 @@ namespace OPC_Milestone.Tests
         {
             p.Form.BeginInvoke(new Action(() => typeof(Form1).GetMethod("GUI_Timer_DEMO_Version_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(p.Form, new object[] { null, EventArgs.Empty })));
-            p.WaitForDialog(f => f is Message);
+            Form message = p.WaitForDialog(f => f is Message);
             Assert.Contains(p.LogRows(), r => r.Contains("DEMO version timeout has expired."));
             Assert.Contains(p.LogRows(), r => r.Contains("Stopped... OPC server"));
-            p.Answer("Close");
+            message.BeginInvoke(new Action(() => ProgramFixture.Member<Button>(message, "button_OK").PerformClick()));
             ProgramFixture.WaitFor(() => { try { p.Opc("LIST"); return false; } catch (System.Net.Sockets.SocketException) { return true; } }, 60);
             string log = string.Join("\n", Directory.GetFiles(Path.Combine(p.Dir, "LOG")).Select(File.ReadAllText));
             Assert.Contains("Close Application.", log);
