@@ -130,7 +130,7 @@ namespace OPC_Milestone.Tests
         {
             TreeView tree = p.Field<TreeView>("GUI_treeView");
             TreeNode camera = null;
-            p.UI(() => camera = ProgramFixture.All(tree).Count() >= 0 ? Find(tree.Nodes, "Camera Warehouse") : null);
+            p.UI(() => camera = Find(tree.Nodes, "Camera Warehouse"));
             Assert.NotNull(camera);
             p.UI(() =>
             {
@@ -138,8 +138,8 @@ namespace OPC_Milestone.Tests
                 typeof(Form1).GetMethod("GUI_treeView_MouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(p.Form, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
             });
-            var start = p.Field<ToolStripMenuItem>("startRecordingToolStripMenuItem");
-            Assert.True(start.Available || start.Visible || start.Enabled);
+            Assert.True(p.Field<ToolStripMenuItem>("startRecordingToolStripMenuItem").Available);
+            Assert.False(p.Field<ToolStripMenuItem>("outputAcivateToolStripMenuItem").Available);
             p.Click("startRecordingToolStripMenuItem");
             ProgramFixture.WaitFor(() => p.Read("GATEWAY1.CAMERA3.RecordingState") == "1");
 
@@ -235,7 +235,10 @@ namespace OPC_Milestone.Tests
             list.Invoke(new Action(() =>
             {
                 DataGridView grid = ProgramFixture.All(list).OfType<DataGridView>().First();
-                Assert.True(grid.Rows.Count > 0);
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value) == "Camera");
+                ProgramFixture.All(list).OfType<CheckBox>().First(c => c.Text == "Camera").Checked = false;
+                Assert.NotEmpty(grid.Rows);
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value) == "Camera");
                 list.Close();
             }));
         }
