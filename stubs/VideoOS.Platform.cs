@@ -9,7 +9,7 @@ using VideoOS.Platform.SDK;
 
 namespace VideoOS.Platform
 {
-    public enum FolderType { No, SystemDefined, UserDefined }
+    public enum FolderType { No, SystemDefined }
 
     /// <summary>Stand-in: the kinds of item the program compares.</summary>
     public static class Kind
@@ -94,9 +94,8 @@ namespace VideoOS.Platform.Messaging
     public class Message
     {
         public string MessageId { get; }
-        public object Data { get; }
         public Message(string messageId) { MessageId = messageId; }
-        public Message(string messageId, object data) { MessageId = messageId; Data = data; }
+        public Message(string messageId, object relatedFqid) { MessageId = messageId; }
     }
 
     public static class MessageId
@@ -115,7 +114,6 @@ namespace VideoOS.Platform.Login
     public class LoginSettings
     {
         public string Token { get; set; }
-        public Uri Uri { get; set; }
     }
 
     public static class LoginSettingsCache
@@ -124,7 +122,7 @@ namespace VideoOS.Platform.Login
         {
             SimulatedSite site = SimulatedSite.Current;
             Uri uri = new Uri(serverName.StartsWith("http") ? serverName : "http://" + serverName);
-            return site.IsLoggedIn(uri) ? new LoginSettings { Token = site.Token, Uri = uri } : null;
+            return site.IsLoggedIn(uri) ? new LoginSettings { Token = site.Token } : null;
         }
     }
 

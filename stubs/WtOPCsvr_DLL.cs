@@ -35,7 +35,7 @@ namespace WtOPCsvr_Library
         /// <summary>Only a test's own call sets this: it makes Deactivate30MinTimer accept the code.</summary>
         public static bool AuthorizedForTest { get; set; }
 
-        public static int Port => int.TryParse(Environment.GetEnvironmentVariable("OPC_STANDIN_PORT"), out int port) ? port : 50123;
+        private static int Port => int.TryParse(Environment.GetEnvironmentVariable("OPC_STANDIN_PORT"), out int port) ? port : 50123;
 
         /// <summary>The DLL's licence check: no code is valid here.</summary>
         public static bool Deactivate30MinTimer(string authorizationCode) => AuthorizedForTest;

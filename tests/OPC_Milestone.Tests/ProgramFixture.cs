@@ -127,10 +127,11 @@ namespace OPC_Milestone.Tests
         }
 
         /// <summary>Answers an open message box or dialog by clicking its button with that text.</summary>
-        public void Answer(string buttonText)
+        public void Answer(string buttonText, bool closesIt = true)
         {
             Form box = WaitForDialog(f => Buttons(f).Any(b => b.Text.Replace("&", "") == buttonText));
             box.BeginInvoke(new Action(() => Buttons(box).First(b => b.Text.Replace("&", "") == buttonText).PerformClick()));
+            if (closesIt) WaitFor(() => box.IsDisposed || !box.Visible);
         }
 
         private static IEnumerable<Button> Buttons(Control c) => c.Controls.Cast<Control>().SelectMany(x => (x is Button b ? new[] { b } : new Button[0]).Concat(Buttons(x)));

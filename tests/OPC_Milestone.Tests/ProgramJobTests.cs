@@ -263,7 +263,7 @@ namespace OPC_Milestone.Tests
             p.Click("GUI_informationAboutOPCMilestoneToolStripMenuItem");
             var about = (About)p.WaitForDialog(f => f is About);
             about.Invoke(new Action(() => Assert.Equal("1.0.10.0", about.OPC_GUI_label_Version.Text)));
-            p.Answer("License");
+            p.Answer("License", false);
             Form view = p.WaitForDialog(f => f is ProductActivation.Form_ViewLicense);
             view.Invoke(new Action(() =>
             {
@@ -274,10 +274,10 @@ namespace OPC_Milestone.Tests
             // J17: product activation generates the user code; a licence file is refused.
             view.BeginInvoke(new Action(() => ProgramFixture.Member<Button>(view, "button_ProductActivation").PerformClick()));
             Form activation = p.WaitForDialog(f => f is ProductActivation.Form_ProductActivation);
-            p.Answer("Generate New User Code");
+            p.Answer("Generate New User Code", false);
             ProgramFixture.WaitFor(() => ProgramFixture.Member<TextBox>(activation, "textBox_UserCode").Text.Length > 0);
             string code = Path.Combine(Path.GetTempPath(), "code-" + Guid.NewGuid().ToString("N") + ".txt");
-            p.Answer("Save User Code");
+            p.Answer("Save User Code", false);
             p.ChooseFile(code, "Save");
             ProgramFixture.WaitFor(() => File.Exists(code) && File.ReadAllText(code).Contains(ProgramFixture.Member<TextBox>(activation, "textBox_UserCode").Text));
             File.Delete(code);
@@ -350,7 +350,13 @@ namespace OPC_Milestone.Tests
             Form message = p.WaitForDialog(f => f is Message);
             Assert.Contains(p.LogRows(), r => r.Contains("DEMO version timeout has expired."));
             Assert.Contains(p.LogRows(), r => r.Contains("Stopped... OPC server"));
-            message.BeginInvoke(new Action(() => ProgramFixture.Member<Button>(message, "button_OK").PerformClick()));
+            ProgramFixture.WaitFor(() =>
+            {
+                if (message.IsDisposed || !message.Visible) return true;
+                message.BeginInvoke(new Action(() => ProgramFixture.Member<Button>(message, "button_OK").PerformClick()));
+                System.Threading.Thread.Sleep(1000);
+                return message.IsDisposed || !message.Visible;
+            });
             ProgramFixture.WaitFor(() => { try { p.Opc("LIST"); return false; } catch (System.Net.Sockets.SocketException) { return true; } }, 60);
             string log = string.Join("\n", Directory.GetFiles(Path.Combine(p.Dir, "LOG")).Select(File.ReadAllText));
             Assert.Contains("Close Application.", log);
