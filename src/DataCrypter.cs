@@ -8,8 +8,6 @@ namespace OPC_Milestone
 {
     class DataCrypter
     {
-        DateTime date = DateTime.Now;
-
         private static byte[] keyb;
         private static byte[] ivb = { 10, 61, 25, 12, 122, 120, 80, 248, 13, 182, 196, 212, 176, 46, 23, 85 };
         private string pathXML = "";
@@ -19,38 +17,28 @@ namespace OPC_Milestone
             pathXML = _pathXML;
         }
 
-        //Calcolo la chiave da 256bit
-        public byte[] LoadKey()
+        //Calcolo la chiave da 256bit: PBKDF2 of the path with the salt that each encrypted text carries in front.
+        public byte[] LoadKey(byte[] salt)
         {
-            byte[] key = new byte[32];
-            MD5 md5 = MD5.Create();
-            byte[] pass1 = Encoding.ASCII.GetBytes(pathXML);
-            byte[] hash1 = md5.ComputeHash(pass1);
-            pass1 = Encoding.ASCII.GetBytes(date.ToString());
-            byte[] hash2 = md5.ComputeHash(pass1);
-
-            for (int i = 0; i < 32; i++)
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(pathXML, salt, 10000))
             {
-                if (i < 16)
-                {
-                    key[i] = hash1[i];
-                }
-                else
-                {
-                    key[i] = hash2[i - 16];
-                }
+                return kdf.GetBytes(32);
             }
-            return key;
         }
 
         //Cifratura della stringa
         public string EncryptString(string src)
         {
-            keyb = LoadKey();
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(salt);
+            }
+            keyb = LoadKey(salt);
             byte[] results;
             byte[] encrypted;
 
-            byte[] source = Encoding.ASCII.GetBytes(src.ToCharArray());
+            byte[] source = Encoding.UTF8.GetBytes(src);
 
             MemoryStream msEncrypt = new MemoryStream();
             RijndaelManaged rijAlg = new RijndaelManaged();
@@ -60,7 +48,7 @@ namespace OPC_Milestone
                 csEncrypt.Write(source, 0, source.Length);
                 csEncrypt.FlushFinalBlock();
                 encrypted = msEncrypt.ToArray();
-                results = encrypted;
+                results = salt.Concat(encrypted).ToArray();
             }
             finally
             {
@@ -75,15 +63,19 @@ namespace OPC_Milestone
         {
             if (src != string.Empty)
             {
-                keyb = LoadKey();
                 var cipher = Convert.FromBase64String(src);
+                keyb = LoadKey(cipher.Take(16).ToArray());
                 byte[] plain = new byte[cipher.Length];
+                int count = 0, read;
                 RijndaelManaged aesAlg = new RijndaelManaged();
-                MemoryStream msDecrypt = new MemoryStream(cipher);
+                MemoryStream msDecrypt = new MemoryStream(cipher, 16, cipher.Length - 16);
                 CryptoStream csDecrypt = new CryptoStream(msDecrypt, aesAlg.CreateDecryptor(keyb, ivb), CryptoStreamMode.Read);
                 try
                 {
-                    csDecrypt.Read(plain, 0, plain.Length);
+                    while ((read = csDecrypt.Read(plain, count, plain.Length - count)) > 0)
+                    {
+                        count += read;
+                    }
                 }
                 finally
                 {
@@ -91,12 +83,7 @@ namespace OPC_Milestone
                     csDecrypt.Close();
                 }
 
-                var res = new StringBuilder();
-                for (int i = 0; i < plain.Length; i++)
-                {
-                    res.Append((char)plain[i]);
-                }
-                return res.ToString();
+                return Encoding.UTF8.GetString(plain, 0, count);
             }
             return src;
         }

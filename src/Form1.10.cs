@@ -102,10 +102,10 @@ namespace OPC_Milestone
 
                 /// Logout All
                 MILESTONE_Disconnected(indexGategay);
-                // This removes the current site's server from the SDK environment. boolIsLogged is
-                // now false, so the next MILESTONE_StatusConnection pass goes through AddServer
+                // This removes the reloaded gateway's server from the SDK environment. boolIsLogged
+                // is now false, so the next MILESTONE_StatusConnection pass goes through AddServer
                 // and login again.
-                VideoOS.Platform.SDK.Environment.RemoveServer(VideoOS.Platform.EnvironmentManager.Instance.CurrentSite.ObjectId);
+                OPCInterface.listGateway[indexGategay].RemoveServer();
 
                 // The lock is cleared and the timer restarted on both paths above, whether the
                 // timer was stopped or the thread was aborted.
@@ -226,8 +226,7 @@ namespace OPC_Milestone
                 /// Controlla se ci sono altri Recording Server connessi
                 bool otherRecordersServerDisconnected = true;
                 // The other recorders are probed with GetChildren. Any call that returns marks the
-                // system as still connected. The first probe that throws ends the loop, so
-                // recorders after it are not probed.
+                // system as still connected. A probe that throws moves on to the next recorder.
                 for (int index = 0; index < OPCInterface.listGateway[indexSubsystem].recordingServer.Count; index++)
                 {
                     if (index != indexRecorder)
@@ -241,7 +240,7 @@ namespace OPC_Milestone
                         }
                         catch (Exception)
                         {
-                            break;
+                            continue;
                         }
                     }
                 }
@@ -356,14 +355,14 @@ namespace OPC_Milestone
                                 // any other value use the process's default network credentials.
                                 switch (OPCInterface.listGateway[service].intConnctionType)
                                 {
-                                    case 1: //Basic auth.
+                                    case 1: //Windows AD.
                                         {
                                             networkUsername = OPCInterface.listGateway[service].strUserName;
                                             networkPassword = OPCInterface.listGateway[service].strPassword;
                                             credentialNetwork = new NetworkCredential(networkUsername, networkPassword);  
                                             break;
                                         }
-                                    case 2: //Windows AD.
+                                    case 2: //Basic auth.
                                         {
                                             networkUsername = OPCInterface.listGateway[service].strUserName;
                                             networkPassword = OPCInterface.listGateway[service].strPassword;
@@ -391,7 +390,7 @@ namespace OPC_Milestone
                                     /// AddServer
                                     try
                                     {
-                                        /// Autenticazione con Windows AD
+                                        /// Autenticazione Basic
                                         if (OPCInterface.listGateway[service].intConnctionType == 2)
                                         {
                                             // Only connection type 2 passes the credential cache.
@@ -441,9 +440,11 @@ namespace OPC_Milestone
                                         }
 
                                         // All tags are refreshed only after the device set has
-                                        // been loaded for this gateway.
+                                        // been loaded for this gateway. A failed login has already
+                                        // been logged and left the gateway not logged in.
                                         OPC_Tags_Update(true);
-                                        OPC_LOG(default(enumImageLOG), "Milestone", "Connection in progress  [" + uriUrl + "Login succeeded]");
+                                        if (OPCInterface.listGateway[service].boolIsLogged)
+                                            OPC_LOG(default(enumImageLOG), "Milestone", "Connection in progress  [" + uriUrl + "Login succeeded]");
                                     }
                                     catch (Exception)
                                     {
@@ -458,11 +459,12 @@ namespace OPC_Milestone
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
                     // The lock is cleared here so an unexpected error does not block all later
                     // passes.
                     lock_Connection = false;
+                    OPC_LOG(enumImageLOG.Error, "Milestone", string.Format("Connection check failed: {0}", e.Message));
                 }
                 
                 lock_Connection = false;

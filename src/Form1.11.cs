@@ -71,9 +71,9 @@ namespace OPC_Milestone
                     {
                         MILESTONE_Disconnected(g);
                         OPC_LOG(enumImageLOG.Error, "Milestone", "Disconnected [No Logged: " + OPCInterface.listGateway[g].strUserName + "]");
-                        // On failure the current site is removed from the environment, so a later
+                        // On failure the gateway's server is removed from the environment, so a later
                         // call starts the login from scratch.
-                        VideoOS.Platform.SDK.Environment.RemoveServer(EnvironmentManager.Instance.CurrentSite.ObjectId);
+                        OPCInterface.listGateway[g].RemoveServer();
                         lock_setEvent = false;
                         return;
                     }
@@ -184,7 +184,7 @@ namespace OPC_Milestone
                 {
                     MILESTONE_Disconnected(g);
                     OPC_LOG(enumImageLOG.Error, "Milestone", "Disconnected [Server " + OPCInterface.listGateway[g].getUri() + "not found: " + exc.Message + "]");
-                    VideoOS.Platform.SDK.Environment.RemoveServer(EnvironmentManager.Instance.CurrentSite.ObjectId);
+                    OPCInterface.listGateway[g].RemoveServer();
                     if (LOGdetail == enumLOGdetail.High)
                     {
                         OPC_LOG(enumImageLOG.Info, "Milestone", string.Format("Event/Device  failed"));
@@ -198,7 +198,7 @@ namespace OPC_Milestone
                 {
                     MILESTONE_Disconnected(g);
                     OPC_LOG(enumImageLOG.Error, "Milestone", "Disconnected [Invalid credentials for: " + exc.Message + "]");
-                    VideoOS.Platform.SDK.Environment.RemoveServer(EnvironmentManager.Instance.CurrentSite.ObjectId);
+                    OPCInterface.listGateway[g].RemoveServer();
                     if (LOGdetail == enumLOGdetail.High)
                     {
                         OPC_LOG(enumImageLOG.Info, "Milestone", string.Format("SetEvent failed"));
@@ -212,7 +212,7 @@ namespace OPC_Milestone
                 {
                     MILESTONE_Disconnected(g);
                     OPC_LOG(enumImageLOG.Error, "Milestone", "Disconnected [Internal error connecting to: " + OPCInterface.listGateway[g].getUri().DnsSafeHost + "], Exception: " + exc.Message);
-                    VideoOS.Platform.SDK.Environment.RemoveServer(EnvironmentManager.Instance.CurrentSite.ObjectId);
+                    OPCInterface.listGateway[g].RemoveServer();
                     if (LOGdetail == enumLOGdetail.High)
                     {
                         OPC_LOG(enumImageLOG.Info, "Milestone", string.Format("SetEvent failed"));
@@ -364,9 +364,9 @@ namespace OPC_Milestone
             }
             catch (Exception exc)
             {
+                OPCInterface.listGateway[g].recordingServer[rs].SetStatus(eRecordingServerStatus.disconnected);
                 if (LOGdetail == enumLOGdetail.Medium || LOGdetail == enumLOGdetail.High)
                 {
-                    OPCInterface.listGateway[g].recordingServer[rs].SetStatus(eRecordingServerStatus.disconnected);
                     OPC_LOG(enumImageLOG.Attention, "OPC Server", string.Format("Recording Server [{0}] can not Re-Start Status Session. Status[Disconnected]", OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.Name, exc));
                     OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format(""));
                 }

@@ -371,9 +371,9 @@ namespace OPC_Milestone
             }
             catch (Exception ex)
             {
+                OPC_LOG(enumImageLOG.Attention, "OPC Server", string.Format("Recording Server [{0}] can not Start Status Session. {1}", OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.Name, ex.ToString()));
                 if ((LOGdetail == enumLOGdetail.Medium) || (LOGdetail == enumLOGdetail.High))
                 {
-                    OPC_LOG(enumImageLOG.Attention, "OPC Server", string.Format("Recording Server [{0}] can not Start Status Session. {1}", OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.Name, ex.ToString()));
                     OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("", new string[] { }));
                 }
             }

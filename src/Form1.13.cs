@@ -208,9 +208,9 @@ namespace OPC_Milestone
                             CsvRow row = new CsvRow();
 
                             // String.Format treats its first argument as a format string and
-                            // ignores the unused trailing index, so plain text passes through
-                            // unchanged. A brace in tag text (198, 199) raises FormatException,
-                            // which the catch below handles, and the export stops there.
+                            // ignores the unused trailing index, so these header texts pass
+                            // through unchanged. Tag texts are added as they are, since they may
+                            // hold braces.
                             row.Add(String.Format("Full Tag name", 0));
                             row.Add(String.Format("Tag description text", 1));
                             row.Add(String.Format("OPC Class", 2));
@@ -223,9 +223,9 @@ namespace OPC_Milestone
                                     // One row object is reused, and it is cleared before each tag
                                     // so no cells carry over from the previous row.
                                     row.Clear();
-                                    row.Add(String.Format(OPCInterface.listTags[i].fullTagName, 0));
-                                    row.Add(String.Format(OPCInterface.listTags[i].description, 1));
-                                    row.Add(String.Format(OPCInterface.listTags[i].typeOfTag.ToString(), 2));
+                                    row.Add(OPCInterface.listTags[i].fullTagName);
+                                    row.Add(OPCInterface.listTags[i].description);
+                                    row.Add(OPCInterface.listTags[i].typeOfTag.ToString());
                                     writer.WriteRow(row);
                                 }
                             }
@@ -383,8 +383,10 @@ namespace OPC_Milestone
             }
             catch (Exception e)
             {
-                // Exceptions during export are written to the console and not rethrown.
+                // Exceptions during export are written to the console and shown to the user; they
+                // are not rethrown.
                 Console.WriteLine(e.ToString());
+                MessageBox.Show("Export OPC TAGs failed: " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         //---------------------------------------------------------------------------//

@@ -534,9 +534,8 @@ namespace OPC_Milestone
                         OPCInterface.listGateway.Clear();
                         for (int iGateway = 0; iGateway < XMLInterface.listGateway.Count; iGateway++)
                         {
-                            // One gateway is inserted per XML gateway. The argument passed is
-                            // always 0.
-                            OPC_InsertNewGateway(0);
+                            // One gateway is inserted per XML gateway, in order.
+                            OPC_InsertNewGateway(iGateway);
                         }
 
                         #region UPDATE_OPC_ENTITY ON NEW OPC GATEWAY

@@ -225,9 +225,8 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.NoCommandTag;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                // Creation assigns through listGateway[tG], so this pass reads the gateway list
-                // even where boolValueOK is false.
-                OPCInterface.listGateway[tG].indexTAG_boolIsConfiguredFromXML = tT;
+                // Creation assigns through listGateway[tG] only when that gateway exists.
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_boolIsConfiguredFromXML = tT;
 
                 szTagName = szGlobalTagName + "Configured";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -276,7 +275,7 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.NoCommandTag;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                OPCInterface.listGateway[tG].indexTAG_intID = tT;
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_intID = tT;
 
                 szTagName = szGlobalTagName + "ID";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -338,7 +337,7 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.NoCommandTag;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                OPCInterface.listGateway[tG].indexTAG_strDescription = tT;
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_strDescription = tT;
 
                 szTagName = szGlobalTagName + "Description";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -401,7 +400,7 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.NoCommandTag;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                OPCInterface.listGateway[tG].indexTAG_strIP = tT;
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_strIP = tT;
 
                 szTagName = szGlobalTagName + "IP";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -461,7 +460,7 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.NoCommandTag;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                OPCInterface.listGateway[tG].indexTAG_strUserName = tT;
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_strUserName = tT;
 
                 szTagName = szGlobalTagName + "User";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -522,7 +521,7 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.NoCommandTag;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                OPCInterface.listGateway[tG].indexTAG_intConnectionState = tT;
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_intConnectionState = tT;
 
                 szTagName = szGlobalTagName + "Connection";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -587,7 +586,7 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.NoCommandTag;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                OPCInterface.listGateway[tG].indexTAG_dateLastUpdate = tT;
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_dateLastUpdate = tT;
 
                 szTagName = szGlobalTagName + "LastUpdate";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -652,7 +651,7 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].enumIsWrite = TypeTAG.CommandAlignmentState;
                 OPCInterface.listTags[tT].indexGateway = tG;
                 OPCInterface.listTags[tT].indexEntity = -1;
-                OPCInterface.listGateway[tG].indexTAG_alignmentState = tT;
+                if (boolValueOK) OPCInterface.listGateway[tG].indexTAG_alignmentState = tT;
 
                 szTagName = szGlobalTagName + "AlignmentState";
                 OPCInterface.listTags[tT].fullTagName = szTagName;
@@ -706,7 +705,7 @@ namespace OPC_Milestone
             }
 
             //ENTITY
-            for (int tE = 0; tE < OPCInterface.listGateway[tG].listEntity.Count; tE++)
+            for (int tE = 0; tG < OPCInterface.listGateway.Count && tE < OPCInterface.listGateway[tG].listEntity.Count; tE++)
             {
                 szTagName = "";
                 boolValueOK = true;

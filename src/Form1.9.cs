@@ -23,9 +23,9 @@ namespace OPC_Milestone
             // GetStatus takes to return.
             while (_stopThread == false)
             {
-                // This outer catch swallows everything so the thread keeps running. An exception
-                // from indexing listGateway or recordingServer, or from MILSETONE_RestartSession,
-                // silently starts the next pass with no log and no sleep.
+                // This outer catch keeps the thread running. An exception from indexing listGateway
+                // or recordingServer, or from MILSETONE_RestartSession, is logged and the next pass
+                // waits the timeout, unless the thread is being stopped.
                 try
                 {
                     // Only the first gateway is ever polled here.
@@ -1235,7 +1235,11 @@ namespace OPC_Milestone
                 }
                 catch (Exception excp)
                 {
-
+                    if (_stopThread == false)
+                    {
+                        OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("Status update error [{0}]", excp.Message));
+                        Thread.Sleep(timeout);
+                    }
                 }
             }
         }

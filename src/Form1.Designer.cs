@@ -931,7 +931,7 @@ namespace OPC_Milestone
             // saveFileDialog_Export_OPC_TAG
             // 
             this.saveFileDialog_Export_OPC_TAG.FileName = "Export_OPC_TAGs_Milestone_Corporate";
-            this.saveFileDialog_Export_OPC_TAG.Filter = "\"CSV Files (.csv)|*.csv|All Files (*.*)|*.*\";";            
+            this.saveFileDialog_Export_OPC_TAG.Filter = "CSV Files (.csv)|*.csv|All Files (*.*)|*.*";            
             // 
             // Form1
             // 

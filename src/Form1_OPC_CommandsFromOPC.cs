@@ -50,10 +50,10 @@ namespace OPC_Milestone
             {
                 GUI_Timer_Status.Stop();
                 //check the value range
-                if ((Convert.ToInt16(NewValue) >= 500) && (Convert.ToInt32(NewValue) <= 100000))
+                if ((Convert.ToInt32(NewValue) >= 500) && (Convert.ToInt32(NewValue) <= 100000))
                 {
-                    OPC_LOG(enumImageLOG.Command, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms.ToString() + "s to " + Convert.ToInt16(NewValue).ToString() + "s.");
-                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt16(NewValue);
+                    OPC_LOG(enumImageLOG.Command, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms.ToString() + "s to " + Convert.ToInt32(NewValue).ToString() + "s.");
+                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt32(NewValue);
 
                     //update tag
                     OPC_TAG_Update(OPCInterface.objSettings.indexTAG_intStatusUpdate_ms, OPCInterface.objSettings.intStatusUpdate_ms);
@@ -288,8 +288,8 @@ namespace OPC_Milestone
             {
                 if (item.FQID.Kind == Kind.Output)
                 {
-                    //check if still activated
-                    if (OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].intSignalState == enumEntityValueSignalState.CommandOutputActivate)
+                    //check if already deactivated
+                    if (OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].intSignalState == enumEntityValueSignalState.CommandOutputDeactivate)
                     {
                         if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Command, "OPC Server", "GATEWAY [" + (IndexGateway + 1).ToString() + "] OUTPUT [" + (IndexEntity + 1).ToString() + "]: " + OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].strName + ". COMMAND: Output already Deactivate."); }
                         else { OPC_LOG(enumImageLOG.Command, "OPC Server", "OUTPUT [" + OPCInterface.listGateway[IndexGateway].listEntity[IndexEntity].strName + "]. COMMAND: Output already Deactivate."); }
@@ -412,7 +412,7 @@ namespace OPC_Milestone
             //send message
             try
             {
-                EnvironmentManager.Instance.SendMessage(new VideoOS.Platform.Messaging.Message(VideoOS.Platform.Messaging.MessageId.Control.TriggerCommand), fquidEntity);
+                EnvironmentManager.Instance.SendMessage(new VideoOS.Platform.Messaging.Message(VideoOS.Platform.Messaging.MessageId.Control.OutputDeactivate), fquidEntity);
                 return true;
             }
             catch (Exception) { return false; }

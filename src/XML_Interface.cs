@@ -289,11 +289,13 @@ namespace OPC_Milestone
                                                 try
                                                 {
                                                     objTCPDetector.strEnable = xmlReader.Value;
+                                                    countFieldReaded++;
                                                 }
                                                 catch
                                                 {
                                                     // Default value.
                                                     objTCPDetector.strEnable = "false".ToString();
+                                                    countFieldReaded++;
                                                 }
                                                 break;
                                             case "ID":
@@ -637,8 +639,10 @@ namespace OPC_Milestone
                                     // Add Gateway config in the list.
                                     listGateway.Add(Gateway);
 
-                                    // Set Gateway config RecordingServer elements.
-                                    while (xmlReader.Read())
+                                    // Set Gateway config RecordingServer elements, up to the end of this gateway.
+                                    xmlReader.MoveToElement();
+                                    bool isEmptyGateway = xmlReader.IsEmptyElement;
+                                    while (!isEmptyGateway && xmlReader.Read() && !(xmlReader.NodeType == XmlNodeType.EndElement && xmlReader.Name == "GATEWAY"))
                                     {
                                         if ((xmlReader.NodeType == XmlNodeType.Element) && (xmlReader.Name == "RECORDING_SERVER") && (xmlReader.AttributeCount > 0))
                                         {
@@ -692,7 +696,7 @@ namespace OPC_Milestone
                                             XML_RecordingServer RecordingServerConfig = new XML_RecordingServer(_ID, _Description, _ObjectID, _Enabled);
 
                                             // Add RecordingServer config in the list.
-                                            listGateway[0].listRecordingServers.Add(RecordingServerConfig);
+                                            Gateway.listRecordingServers.Add(RecordingServerConfig);
                                         }
                                     }
                                 }
@@ -703,6 +707,8 @@ namespace OPC_Milestone
             }
             catch (Exception)
             {
+                // Close XML reader, so the file can be written again.
+                xmlReader.Close();
                 // Create XML.
                 saveXML();
                 // Load XML.
@@ -880,31 +886,31 @@ namespace OPC_Milestone
                         switch (localname)
                         {
                             case "CAMERA":
-                                loadObject(ref listObjectsCamera, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsCamera, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "INPUT":
-                                loadObject(ref listObjectsInput, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsInput, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "MICROPHONE":
-                                loadObject(ref listObjectsMicrophone, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsMicrophone, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "OUTPUT":
-                                loadObject(ref listObjectsOutput, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsOutput, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "SCREEN":
-                                loadObject(ref listObjectsScreen, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsScreen, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "SERVER":
-                                loadObject(ref listObjectsServer, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsServer, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "SPEAKER":
-                                loadObject(ref listObjectsSpeaker, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsSpeaker, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "TRIGGER_EVENT":
-                                loadObject(ref listObjectsTriggerEvent, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsTriggerEvent, ref xmlReader, ref countFieldReaded);
                                 break;
                             case "UNKNOWN":
-                                loadObject(ref listObjectsUnknown, ref xmlReader, countFieldReaded);
+                                loadObject(ref listObjectsUnknown, ref xmlReader, ref countFieldReaded);
                                 break;
                         }
                     }
@@ -912,6 +918,8 @@ namespace OPC_Milestone
             }
             catch
             {
+                // Close XML reader, so the file can be written again.
+                xmlReader.Close();
                 // Create List Object XML.
                 saveListObject();
                 // Load List Object XML.
@@ -919,8 +927,8 @@ namespace OPC_Milestone
                 return;
             }
 
-            // Check for new value file.
-            if (countFieldReaded % 6 != 0)
+            // Check for new value file: each object has seven attributes.
+            if (countFieldReaded % 7 != 0)
             {
                 Modified = true;
             }
@@ -937,7 +945,7 @@ namespace OPC_Milestone
             }
         }
 
-        public void loadObject(ref List<ObjectClass> listObjects, ref XmlReader XMLReader, int m_countFieldReaded)
+        public void loadObject(ref List<ObjectClass> listObjects, ref XmlReader XMLReader, ref int m_countFieldReaded)
         {
             if (XMLReader.AttributeCount > 0)
             {

@@ -345,6 +345,10 @@ namespace VideoOS.Platform
                     SetOutput(device, IOState.Active);
                     System.Threading.Tasks.Task.Delay(device.PulseTime).ContinueWith(_ => { lock (Sync) SetOutput(device, IOState.Inactive); });
                 }
+                else if (device != null && device.Kind == Kind.Output && messageId == MessageId.Control.OutputDeactivate)
+                {
+                    SetOutput(device, IOState.Inactive);
+                }
                 else throw new ArgumentException(messageId + " does not apply to " + target);
                 Monitor.PulseAll(Sync);
             }

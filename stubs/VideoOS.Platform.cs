@@ -105,6 +105,7 @@ namespace VideoOS.Platform.Messaging
             public const string TriggerCommand = "Control.TriggerCommand";
             public const string StartRecordingCommand = "Control.StartRecordingCommand";
             public const string StopRecordingCommand = "Control.StopRecordingCommand";
+            public const string OutputDeactivate = "Control.OutputDeactivate";
         }
     }
 }

@@ -119,6 +119,12 @@ namespace OPC_Milestone.Tests
             p.Opc("WRITE GATEWAY1.OUTPUT1.SignalState 3");
             ProgramFixture.WaitFor(() => p.Read("GATEWAY1.OUTPUT1.SignalState") == "1");
             ProgramFixture.WaitFor(() => p.Read("GATEWAY1.OUTPUT1.SignalState") == "0", 15);
+            p.EditSite("f1000000-0000-4000-8000-000000000001", "pulseTime", "60000");
+            System.Threading.Thread.Sleep(1500); // the stand-in reads the site file every 500 ms
+            p.Opc("WRITE GATEWAY1.OUTPUT1.SignalState 3");
+            ProgramFixture.WaitFor(() => p.Read("GATEWAY1.OUTPUT1.SignalState") == "1");
+            p.Opc("WRITE GATEWAY1.OUTPUT1.SignalState 4");
+            ProgramFixture.WaitFor(() => p.Read("GATEWAY1.OUTPUT1.SignalState") == "0", 10);
 
             p.Opc("WRITE SETTINGS.ReconnectionFrequency_ms 100");
             ProgramFixture.WaitFor(() => p.LogRows().Any(r => r.Contains("Reconnection frequency is without range")));
@@ -213,7 +219,34 @@ namespace OPC_Milestone.Tests
             string[] lines = File.ReadAllLines(file);
             Assert.Equal("Full Tag name;Tag description text;OPC Class", lines[0]);
             Assert.Contains(lines, l => l.StartsWith("GATEWAY1.CAMERA1.Connection;"));
+
+            // A file that cannot be written is reported.
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                p.Click("exportOPCTAGsConfigurationToolStripMenuItem");
+                p.ChooseFile(file, "Save");
+                p.Answer("OK");
+                p.WaitForDialog(f => f.GetType().Name == "MessageBoxForm" && ProgramFixture.Member<string>(f, "msgbox_text").StartsWith("Export OPC TAGs failed"));
+                p.Answer("OK");
+            }
             File.Delete(file);
+
+            // Tag names with a brace (here from the delimiter setting) are exported as they are.
+            void Reload(string from, string to, string nameTag)
+            {
+                string config = Path.Combine(p.Dir, "Configure.xml");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("Delimiter=\"" + from + "\"", "Delimiter=\"" + to + "\""), System.Text.Encoding.Unicode);
+                p.Click("GUI_Button_StatusUpdate");
+                p.Answer("Yes");
+                ProgramFixture.WaitFor(() => p.Read(nameTag) == "Camera Entrance", 60);
+            }
+            Reload(".", "{", "GATEWAY1{CAMERA1{Name");
+            p.Click("exportOPCTAGsConfigurationToolStripMenuItem");
+            p.ChooseFile(file, "Save");
+            ProgramFixture.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Any(l => l.StartsWith("GATEWAY1{CAMERA1{Connection;")));
+            File.Delete(file);
+            Reload("{", ".", "GATEWAY1.CAMERA1.Name");
+            ProgramFixture.WaitFor(() => p.Read("GATEWAY1.Connection") == "0" && p.Read("GATEWAY1.CAMERA1.Enable") == "0", 60);
         }
 
         [Fact]
@@ -329,6 +362,8 @@ namespace OPC_Milestone.Tests
             ProgramFixture.WaitFor(() => p.Read("GATEWAY1.Connection") == "1", 60);
             p.EditSite(null, "online", "true");
             ProgramFixture.WaitFor(() => p.LogRows().Any(r => r.Contains("Invalid credentials")), 60);
+            System.Threading.Thread.Sleep(1000);
+            Assert.DoesNotContain(p.LogRows().SkipWhile(r => !r.Contains("Invalid credentials")), r => r.Contains("Login succeeded"));
             Assert.Equal("1", p.Read("GATEWAY1.Connection"));
             p.EditSite(null, "password", "admin");
             ProgramFixture.WaitFor(() => p.Read("GATEWAY1.Connection") == "0" && p.Read("GATEWAY1.CAMERA1.Enable") == "0", 90);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using OPC_Milestone;
 using Xunit;
 
@@ -34,6 +35,35 @@ namespace OPC_Milestone.Tests
             Assert.Single(second.listGateway);
             Assert.Equal(first.listGateway[0].strIP, second.listGateway[0].strIP);
             Assert.Equal(first.objOPC_Property.strOPC_name, second.objOPC_Property.strOPC_name);
+        }
+
+        [Fact]
+        public void EachGatewayKeepsItsRecordingServersAndACompleteFileIsNotRewritten()
+        {
+            string path = Path.Combine(dir, "Configure.xml");
+            XML_Interface xml = Load("Configure.xml");
+            xml.listGateway[0].listRecordingServers.Add(new XML_RecordingServer("1", "RS A", "a", true));
+            xml.listGateway.Add(new XML_Gateway("2", "SITE2", "127.0.0.2:8081", "2", "op", "pw", "0"));
+            xml.listGateway[1].listRecordingServers.Add(new XML_RecordingServer("1", "RS B", "b", true));
+            xml.saveXML();
+            File.SetLastWriteTimeUtc(path, new DateTime(2020, 1, 1));
+
+            XML_Interface back = Load("Configure.xml");
+            Assert.Equal(2, back.listGateway.Count);
+            Assert.Equal(new[] { "RS A" }, back.listGateway[0].listRecordingServers.Select(r => r.Description));
+            Assert.Equal(new[] { "RS B" }, back.listGateway[1].listRecordingServers.Select(r => r.Description));
+            Assert.Equal(2020, File.GetLastWriteTimeUtc(path).Year);
+        }
+
+        [Fact]
+        public void AMalformedObjectListIsWrittenAgain()
+        {
+            string list = Path.Combine(dir, "ListObject.xml");
+            File.WriteAllText(list, "<OBJECT_LIST><CAMERA ID=\"1\"");
+            var xml = new XML_Interface { strPathXMLFile = Path.Combine(dir, "Configure.xml"), strPathListObjectXMLFile = list };
+            xml.loadXML();
+            xml.loadListObject();
+            Assert.Contains("OBJECT_LIST", File.ReadAllText(list));
         }
 
         [Theory]
