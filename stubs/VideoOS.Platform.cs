@@ -83,7 +83,6 @@ namespace VideoOS.Platform
     public class EnvironmentManager
     {
         public static EnvironmentManager Instance { get; } = new EnvironmentManager();
-        public FQID CurrentSite => SimulatedSite.Current.ManagementItem().FQID;
         public object SendMessage(Message message, FQID destination) { SimulatedSite.LoggedIn().Command(message.MessageId, destination); return null; }
         public void PostMessage(Message message, FQID destination) => SendMessage(message, destination);
     }
