@@ -8,8 +8,8 @@ namespace OPC_Milestone
 {
     class DataCrypter
     {
-        private static byte[] keyb;
-        private static byte[] ivb = { 10, 61, 25, 12, 122, 120, 80, 248, 13, 182, 196, 212, 176, 46, 23, 85 };
+        private static byte[] key;
+        private static byte[] iv = { 10, 61, 25, 12, 122, 120, 80, 248, 13, 182, 196, 212, 176, 46, 23, 85 };
         private string pathXML = "";
 
         public void SetPath(string _pathXML)
@@ -34,7 +34,7 @@ namespace OPC_Milestone
             {
                 rng.GetBytes(salt);
             }
-            keyb = LoadKey(salt);
+            key = LoadKey(salt);
             byte[] results;
             byte[] encrypted;
 
@@ -42,7 +42,7 @@ namespace OPC_Milestone
 
             MemoryStream msEncrypt = new MemoryStream();
             RijndaelManaged rijAlg = new RijndaelManaged();
-            CryptoStream csEncrypt = new CryptoStream(msEncrypt, rijAlg.CreateEncryptor(keyb, ivb), CryptoStreamMode.Write);
+            CryptoStream csEncrypt = new CryptoStream(msEncrypt, rijAlg.CreateEncryptor(key, iv), CryptoStreamMode.Write);
             try
             {
                 csEncrypt.Write(source, 0, source.Length);
@@ -64,12 +64,12 @@ namespace OPC_Milestone
             if (src != string.Empty)
             {
                 var cipher = Convert.FromBase64String(src);
-                keyb = LoadKey(cipher.Take(16).ToArray());
+                key = LoadKey(cipher.Take(16).ToArray());
                 byte[] plain = new byte[cipher.Length];
                 int count = 0, read;
-                RijndaelManaged aesAlg = new RijndaelManaged();
+                RijndaelManaged rijAlg = new RijndaelManaged();
                 MemoryStream msDecrypt = new MemoryStream(cipher, 16, cipher.Length - 16);
-                CryptoStream csDecrypt = new CryptoStream(msDecrypt, aesAlg.CreateDecryptor(keyb, ivb), CryptoStreamMode.Read);
+                CryptoStream csDecrypt = new CryptoStream(msDecrypt, rijAlg.CreateDecryptor(key, iv), CryptoStreamMode.Read);
                 try
                 {
                     while ((read = csDecrypt.Read(plain, count, plain.Length - count)) > 0)

@@ -159,12 +159,12 @@ namespace OPC_Milestone
             }
 
             /// Trigger gateway connection event
-            gateway.setDisceonnection_TriggerEvent();
+            gateway.setDisconnection_TriggerEvent();
 
             ///Reset Generic device
             for (int index = 0; index < gateway.listEntity.Count; index++)
             {
-                // setDisceonnection_TriggerEvent may change the trigger-event entities, so their
+                // setDisconnection_TriggerEvent may change the trigger-event entities, so their
                 // tags are pushed again after it. This loop also publishes intTriggerEventState
                 // and intEnable, which the first loop does not.
                 if (gateway.listEntity[index].intType == enumEntityValueType.TriggerEvent)
@@ -353,7 +353,7 @@ namespace OPC_Milestone
                                 // 1 sends the configured user as a NetworkCredential. 2 puts the
                                 // same user into a credential cache with the "Basic" scheme. 3 and
                                 // any other value use the process's default network credentials.
-                                switch (OPCInterface.listGateway[service].intConnctionType)
+                                switch (OPCInterface.listGateway[service].intConnectionType)
                                 {
                                     case 1: //Windows AD.
                                         {
@@ -391,7 +391,7 @@ namespace OPC_Milestone
                                     try
                                     {
                                         /// Autenticazione Basic
-                                        if (OPCInterface.listGateway[service].intConnctionType == 2)
+                                        if (OPCInterface.listGateway[service].intConnectionType == 2)
                                         {
                                             // Only connection type 2 passes the credential cache.
                                             // Every other type passes the single

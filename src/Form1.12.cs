@@ -39,7 +39,7 @@ namespace OPC_Milestone
                 OPCInterface.listGateway[g].objAllOutput = null;
                 OPCInterface.listGateway[g].objAllInputEvent = null;
                 OPCInterface.listGateway[g].objAllSpeaker = null;
-                OPCInterface.listGateway[g].objAllScreenr = null;
+                OPCInterface.listGateway[g].objAllScreen = null;
                 OPCInterface.listGateway[g].objAllServer = null;
                 OPCInterface.listGateway[g].objAllTriggerEvent = null;
                 // Both id lists are cleared so that a reconnect does not keep ids from an earlier
@@ -268,16 +268,16 @@ namespace OPC_Milestone
 
                     // Screens and servers have no display filter. They are searched and
                     // initialised whenever the session starts.
-                    OPCInterface.listGateway[g].objAllScreenr = new Dictionary<Guid, Item>();
-                    MILESTONE_FindAllScreen(allRecorderConnectedServersArray, OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.FQID.ServerId.Id, OPCInterface.listGateway[g].objAllScreenr);
-                    foreach (Item itemScreen in OPCInterface.listGateway[g].objAllScreenr.Values)
+                    OPCInterface.listGateway[g].objAllScreen = new Dictionary<Guid, Item>();
+                    MILESTONE_FindAllScreen(allRecorderConnectedServersArray, OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.FQID.ServerId.Id, OPCInterface.listGateway[g].objAllScreen);
+                    foreach (Item itemScreen in OPCInterface.listGateway[g].objAllScreen.Values)
                     {
                         MILESTONE_InitEntity(itemScreen, g, iIDGlobal, enumEntityValueType.Screen, cmdAutoAlignment);
                         // This log line sits inside the loop, so it is written once per screen and
                         // always reports the full count.
                         if ((LOGdetail == enumLOGdetail.Medium) || (LOGdetail == enumLOGdetail.High))
                         {
-                            OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Start Status Session. Num.Screen read[{1}]", OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.Name, OPCInterface.listGateway[g].objAllScreenr.Values.Count));
+                            OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Start Status Session. Num.Screen read[{1}]", OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.Name, OPCInterface.listGateway[g].objAllScreen.Values.Count));
                         }
                     }
 
@@ -296,7 +296,7 @@ namespace OPC_Milestone
                     // below can be longer, because trigger event ids were already added to it near
                     // the top. For example, 3 cameras and 2 trigger events give a sum of 5, but 7
                     // ids in the list.
-                    int arraySubscribeDeviceSize = OPCInterface.listGateway[g].objAllCameras.Count + OPCInterface.listGateway[g].objAllMicrophone.Count + OPCInterface.listGateway[g].objAllOutput.Count + OPCInterface.listGateway[g].objAllInputEvent.Count + OPCInterface.listGateway[g].objAllSpeaker.Count + OPCInterface.listGateway[g].objAllScreenr.Count + OPCInterface.listGateway[g].objAllServer.Count + OPCInterface.listGateway[g].objAllTriggerEvent.Count;
+                    int arraySubscribeDeviceSize = OPCInterface.listGateway[g].objAllCameras.Count + OPCInterface.listGateway[g].objAllMicrophone.Count + OPCInterface.listGateway[g].objAllOutput.Count + OPCInterface.listGateway[g].objAllInputEvent.Count + OPCInterface.listGateway[g].objAllSpeaker.Count + OPCInterface.listGateway[g].objAllScreen.Count + OPCInterface.listGateway[g].objAllServer.Count + OPCInterface.listGateway[g].objAllTriggerEvent.Count;
 
                     if ((LOGdetail == enumLOGdetail.Medium) || (LOGdetail == enumLOGdetail.High))
                     {
@@ -326,7 +326,7 @@ namespace OPC_Milestone
                     {
                         OPCInterface.listGateway[g].recordingServer[rs].subscribeTheseDeviceIds.Add(itemCamera.FQID.ObjectId);
                     }
-                    foreach (Item itemCamera in OPCInterface.listGateway[g].objAllScreenr.Values)
+                    foreach (Item itemCamera in OPCInterface.listGateway[g].objAllScreen.Values)
                     {
                         OPCInterface.listGateway[g].recordingServer[rs].subscribeTheseDeviceIds.Add(itemCamera.FQID.ObjectId);
                     }

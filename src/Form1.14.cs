@@ -118,11 +118,9 @@ namespace OPC_Milestone
 
         public OPC_TCPDetector()
         {
-            this.isEnable = Convert.ToBoolean("false");
-            // ID and port go through Convert.ToInt16 yet are stored as int, so a port of 40000
-            // throws here.
-            this.intID = Convert.ToInt16("0");
-            this.intPort = Convert.ToInt16("11800");
+            this.isEnable = false;
+            this.intID = 0;
+            this.intPort = 11800;
         }
 
         public OPC_TCPDetector(bool _isEnable, string _intID, string _intPort)

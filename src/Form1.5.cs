@@ -111,7 +111,7 @@ namespace OPC_Milestone
 
                     #region UPDATE_OPC_SETTINGS____________________________________________________________________________________________________________     
                     //Level of detail of the Log
-                    LOGdetail = XMLInterface.objSettings.enumLoGDetail;
+                    LOGdetail = XMLInterface.objSettings.enumLogDetail;
                     // Low and Medium form an else-if chain, but High is a separate if. An
                     // unmatched value leaves the combo box text unchanged.
                     if (LOGdetail == enumLOGdetail.Low)
@@ -185,7 +185,7 @@ namespace OPC_Milestone
                     }
                     // The filter objects are replaced after the comparison above, because that
                     // comparison needs the old values.
-                    OPCInterface.objFilterItemsDisplayed = new OPC_FilerItemsDisplayed(
+                    OPCInterface.objFilterItemsDisplayed = new OPC_FilterItemsDisplayed(
                         XMLInterface.objFilterItemsDisplayed.strTriggerEventDisplayed,
                         XMLInterface.objFilterItemsDisplayed.strRecordingServerDisplayed,
                         XMLInterface.objFilterItemsDisplayed.strSpeakerDisplayed,
@@ -193,7 +193,7 @@ namespace OPC_Milestone
                         XMLInterface.objFilterItemsDisplayed.strMicrophoneDisplayed,
                         XMLInterface.objFilterItemsDisplayed.strInputDisplayed,
                         XMLInterface.objFilterItemsDisplayed.strCameraDisplayed);
-                    OPCInterface.objFilterEventsEnabled = new OPC_FilerEventsEnabled(
+                    OPCInterface.objFilterEventsEnabled = new OPC_FilterEventsEnabled(
                         XMLInterface.objFilterEventsEnabled.strCameraRecordingEventEnabled,
                         XMLInterface.objFilterEventsEnabled.strCameraMotionDetectorEventEnabled,
                         XMLInterface.objFilterEventsEnabled.strCameraPtzEventEnabled);
@@ -296,7 +296,7 @@ namespace OPC_Milestone
                             // Only connection type, IP, user name or password trigger a
                             // reinitialisation. Description, ID and auto-alignment changes take
                             // the lighter branch below.
-                            if (System.Convert.ToInt16(XMLInterface.listGateway[iGateway].strConnectionType) != OPCInterface.listGateway[iGateway].intConnctionType ||
+                            if (System.Convert.ToInt16(XMLInterface.listGateway[iGateway].strConnectionType) != OPCInterface.listGateway[iGateway].intConnectionType ||
                                 XMLInterface.listGateway[iGateway].strIP != OPCInterface.listGateway[iGateway].strIP_without_Path ||
                                 XMLInterface.listGateway[iGateway].strUserName != OPCInterface.listGateway[iGateway].strUserName ||
                                 XMLInterface.listGateway[iGateway].strPassword != OPCInterface.listGateway[iGateway].strPassword)

@@ -561,7 +561,7 @@ namespace OPC_Milestone
 
             // The chosen level is saved to the XML settings straight away, so it survives a
             // restart.
-            this.XMLInterface.objSettings.enumLoGDetail = this.LOGdetail;
+            this.XMLInterface.objSettings.enumLogDetail = this.LOGdetail;
             this.XMLInterface.saveXML();
         }
 

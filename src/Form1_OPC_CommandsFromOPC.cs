@@ -685,11 +685,11 @@ namespace OPC_Milestone
                 OPC_CommandToSendInDelay cmd = OPCInterface.listCommandToSendInDelay_TriggerEvent[i];
                 if (cmd.decreaseCounterDelayBeforeSend(timer_TriggerEventReset.Interval) <= 0)
                 {
-                    OPC_Entity entity = OPCInterface.listGateway[cmd.indegGateway].listEntity[cmd.indexEntity];
+                    OPC_Entity entity = OPCInterface.listGateway[cmd.indexGateway].listEntity[cmd.indexEntity];
                     entity.intTriggerEventState = enumEntityValueTriggerEventState.Normal;
                     entity.intState = enumEntityValueState.TriggerEventNormal;
-                    OPC_TAG_Update(entity.indexTAG_intTriggerEventState, entity.intTriggerEventState, cmd.indegGateway);
-                    OPC_TAG_Update(entity.indexTAG_intState, entity.intState, cmd.indegGateway);
+                    OPC_TAG_Update(entity.indexTAG_intTriggerEventState, entity.intTriggerEventState, cmd.indexGateway);
+                    OPC_TAG_Update(entity.indexTAG_intState, entity.intState, cmd.indexGateway);
                     OPCInterface.listCommandToSendInDelay_TriggerEvent.RemoveAt(i);
                     isChanged = true;
                 }
@@ -699,9 +699,9 @@ namespace OPC_Milestone
                 OPC_CommandToSendInDelay cmd = OPCInterface.listCommandToSendInDelay_CameraEventActivation[i];
                 if (cmd.decreaseCounterDelayBeforeSend(timer_TriggerEventReset.Interval) <= 0)
                 {
-                    OPC_Entity entity = OPCInterface.listGateway[cmd.indegGateway].listEntity[cmd.indexEntity];
+                    OPC_Entity entity = OPCInterface.listGateway[cmd.indexGateway].listEntity[cmd.indexEntity];
                     entity.intCameraEventActivation = enumEntityValueCameraEventActivation.Normal;
-                    OPC_TAG_Update(entity.indexTAG_intCameraEventActivation, entity.intCameraEventActivation, cmd.indegGateway);
+                    OPC_TAG_Update(entity.indexTAG_intCameraEventActivation, entity.intCameraEventActivation, cmd.indexGateway);
                     OPCInterface.listCommandToSendInDelay_CameraEventActivation.RemoveAt(i);
                     isChanged = true;
                 }

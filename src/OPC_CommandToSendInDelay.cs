@@ -4,16 +4,16 @@ namespace OPC_Milestone
     {
         public int timeDelayBeforeSend;
         public int counterDelayBeforeSend;
-        public int indegGateway;
+        public int indexGateway;
         public int indexEntity;
         public type_CommandToSendInDelay typeCommand;
 
 
-        public OPC_CommandToSendInDelay(int _timeDelayBeforeSend, int _indegGateway, int _indexEntity, type_CommandToSendInDelay _typeCommand)
+        public OPC_CommandToSendInDelay(int _timeDelayBeforeSend, int _indexGateway, int _indexEntity, type_CommandToSendInDelay _typeCommand)
         {
             timeDelayBeforeSend = _timeDelayBeforeSend;
             counterDelayBeforeSend = timeDelayBeforeSend;
-            indegGateway = _indegGateway;
+            indexGateway = _indexGateway;
             indexEntity = _indexEntity;
             typeCommand = _typeCommand;
         }

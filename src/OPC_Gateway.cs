@@ -13,7 +13,7 @@ namespace OPC_Milestone
 
         public bool boolIsLogged = false;
         
-        public Int16 intID = System.Convert.ToInt16("1");
+        public Int16 intID = 1;
         public int indexTAG_intID = -1;
         
         public String strDescription = "EXAMPLE";
@@ -23,7 +23,7 @@ namespace OPC_Milestone
         public String strIP = "127.0.0.1";
         public int indexTAG_strIP = -1;
         
-        public Int16 intConnctionType = System.Convert.ToInt16("1");
+        public Int16 intConnectionType = 1;
         
         public String strUserName = "username";
         public int indexTAG_strUserName = -1;
@@ -47,7 +47,7 @@ namespace OPC_Milestone
         public Dictionary<Guid, Item> objAllOutput = null;
         public Dictionary<Guid, Item> objAllInputEvent = null;
         public Dictionary<Guid, Item> objAllSpeaker = null;
-        public Dictionary<Guid, Item> objAllScreenr = null;
+        public Dictionary<Guid, Item> objAllScreen = null;
         public Dictionary<Guid, Item> objAllServer = null;
         public Dictionary<Guid, Item> objAllTriggerEvent = null;
 
@@ -71,10 +71,10 @@ namespace OPC_Milestone
         {
             this.IsConfiguredFromXML = enumGatewayConfigured.NotConfigured;
             this.boolIsLogged = false;
-            this.intID = System.Convert.ToInt16("1");
+            this.intID = 1;
             this.strDescription = "EXAMPLE";
             this.strIP = "127.0.0.1";
-            this.intConnctionType = System.Convert.ToInt16("1");
+            this.intConnectionType = 1;
             this.strUserName = "username";
             this.strPassword = "password";
             this.eAutoAlignmentConfig = enumGatewayAutoAlignmentConfig.enabled;
@@ -104,7 +104,7 @@ namespace OPC_Milestone
             this.intID = System.Convert.ToInt16(_strID);
             this.strDescription = _strDescription;
             this.strIP = _strIP;
-            this.intConnctionType = System.Convert.ToInt16(_strConnectionType);
+            this.intConnectionType = System.Convert.ToInt16(_strConnectionType);
             this.strUserName = _strUserName;
             this.strPassword = _strPassword;
 
@@ -136,7 +136,7 @@ namespace OPC_Milestone
             this.intID = System.Convert.ToInt16(_strID);
             this.strDescription = _strDescription;
             this.strIP = _strIP;
-            this.intConnctionType = System.Convert.ToInt16(_strConnectionType);
+            this.intConnectionType = System.Convert.ToInt16(_strConnectionType);
             this.strUserName = _strUserName;
             this.strPassword = _strPassword;
 
@@ -315,7 +315,7 @@ namespace OPC_Milestone
             }
         }
 
-        public void setDisceonnection_TriggerEvent()
+        public void setDisconnection_TriggerEvent()
         {
             for (int i = 0; i < listEntity.Count; i++)
             {

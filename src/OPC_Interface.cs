@@ -14,8 +14,8 @@ namespace OPC_Milestone
         public OPC_Settings objSettings;
         public OPC_Property objOPC_Property;
         public OPC_TCPDetector objTCPDetector;
-        public OPC_FilerItemsDisplayed objFilterItemsDisplayed;
-        public OPC_FilerEventsEnabled objFilterEventsEnabled;
+        public OPC_FilterItemsDisplayed objFilterItemsDisplayed;
+        public OPC_FilterEventsEnabled objFilterEventsEnabled;
 
         public DateTime dateXMLUploaded;
         public int indexTAG_dateXMLUploaded = -1;

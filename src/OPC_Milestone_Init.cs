@@ -67,7 +67,7 @@ namespace OPC_Milestone
         public string strReconnectionFrequency;
 
         //! Detail of LOG
-        public enumLOGdetail enumLoGDetail;
+        public enumLOGdetail enumLogDetail;
 
         //! Refresh frequency, measured in mS ...
         public string strStatusUpdate_ms;
@@ -94,7 +94,7 @@ namespace OPC_Milestone
             this.strReconnectionFrequency = "10000";
             this.strStatusUpdate_ms = "500";
             // Low is the default so that a missing LOG_detail produces the least output.
-            this.enumLoGDetail = enumLOGdetail.Low;
+            this.enumLogDetail = enumLOGdetail.Low;
             this.strCSVexportDelimiter = ';';
             // "0" means only updated tags are exported; any other value exports the full tag list.
             this.strExport_Full = "0";
@@ -110,7 +110,7 @@ namespace OPC_Milestone
         /// </summary>
         public String getLOGDetail()
         {
-            switch(this.enumLoGDetail)
+            switch(this.enumLogDetail)
             {
                 case enumLOGdetail.Low:
                     return "LOW";

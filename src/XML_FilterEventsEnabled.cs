@@ -31,7 +31,7 @@ namespace OPC_Milestone
             {
                 // Any other text, such as "yes" or "1", throws and falls back to enabled, so a bad
                 // setting never silences events.
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
 
@@ -43,7 +43,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
 
@@ -55,7 +55,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
     }

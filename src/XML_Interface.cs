@@ -18,7 +18,7 @@ namespace OPC_Milestone
         public XML_OPC_Property objOPC_Property = new XML_OPC_Property();
 
         // Settings - Filter Items Displayed
-        public XML_FilerItemsDisplayed objFilterItemsDisplayed = new XML_FilerItemsDisplayed();
+        public XML_FilterItemsDisplayed objFilterItemsDisplayed = new XML_FilterItemsDisplayed();
 
         // Settings - Filter Camera Events Enabled. 
         public XML_FilterEventsEnabled objFilterEventsEnabled = new XML_FilterEventsEnabled();
@@ -294,49 +294,49 @@ namespace OPC_Milestone
                                                 catch
                                                 {
                                                     // Default value.
-                                                    objTCPDetector.strEnable = "false".ToString();
+                                                    objTCPDetector.strEnable = "false";
                                                     countFieldReaded++;
                                                 }
                                                 break;
                                             case "ID":
                                                 try
                                                 {
-                                                    if ((Convert.ToInt32(xmlReader.Value) >= 0) && (Convert.ToInt32(xmlReader.Value) <= 9999999))
+                                                    if ((Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_TCP_DETECTOR_ID) && (Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_TCP_DETECTOR_ID))
                                                     {
                                                         objTCPDetector.strID = xmlReader.Value;
                                                     }
                                                     else
                                                     {
                                                         // Default value.
-                                                        objTCPDetector.strID = "0".ToString();
+                                                        objTCPDetector.strID = "0";
                                                     }
                                                     countFieldReaded++;
                                                 }
                                                 catch
                                                 {
                                                     // Default value.
-                                                    objTCPDetector.strID = "0".ToString();
+                                                    objTCPDetector.strID = "0";
                                                     countFieldReaded++;
                                                 }
                                                 break;
                                             case "Port":
                                                 try
                                                 {
-                                                    if ((Convert.ToInt32(xmlReader.Value) >= 1024) && (Convert.ToInt32(xmlReader.Value) <= 49151))
+                                                    if ((Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_TCP_DETECTOR_PORT) && (Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_TCP_DETECTOR_PORT))
                                                     {
                                                         objTCPDetector.strPort = xmlReader.Value;
                                                     }
                                                     else
                                                     {
                                                         // Default value.
-                                                        objTCPDetector.strPort = "11800".ToString();
+                                                        objTCPDetector.strPort = "11800";
                                                     }
                                                     countFieldReaded++;
                                                 }
                                                 catch
                                                 {
                                                     // Default value.
-                                                    objTCPDetector.strPort = "11800".ToString();
+                                                    objTCPDetector.strPort = "11800";
                                                     countFieldReaded++;
                                                 }
                                                 break;
@@ -377,7 +377,7 @@ namespace OPC_Milestone
                                             case "ReconnectionFrequency_ms":
                                                 try
                                                 {
-                                                    if ((Convert.ToInt32(xmlReader.Value) >= 5000) && (Convert.ToInt32(xmlReader.Value) <= 100000))
+                                                    if ((Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS) && (Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS))
                                                     {
                                                         objSettings.strReconnectionFrequency = xmlReader.Value;
                                                     }
@@ -398,7 +398,7 @@ namespace OPC_Milestone
                                             case "System_status_update_ms":
                                                 try
                                                 {
-                                                    if ((Convert.ToInt32(xmlReader.Value) >= 500) && (Convert.ToInt32(xmlReader.Value) <= 100000))
+                                                    if ((Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE) && (Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE))
                                                     {
                                                         objSettings.strStatusUpdate_ms = xmlReader.Value;
                                                     }
@@ -422,20 +422,20 @@ namespace OPC_Milestone
                                                     switch (xmlReader.Value)
                                                     {
                                                         case "LOW":
-                                                            objSettings.enumLoGDetail = enumLOGdetail.Low;
+                                                            objSettings.enumLogDetail = enumLOGdetail.Low;
                                                             break;
                                                         case "MEDIUM":
-                                                            objSettings.enumLoGDetail = enumLOGdetail.Medium;
+                                                            objSettings.enumLogDetail = enumLOGdetail.Medium;
                                                             break;
                                                         case "HIGH":
-                                                            objSettings.enumLoGDetail = enumLOGdetail.High;
+                                                            objSettings.enumLogDetail = enumLOGdetail.High;
                                                             break;
                                                     }
                                                     countFieldReaded++;
                                                 }
                                                 catch
                                                 {
-                                                    objSettings.enumLoGDetail = enumLOGdetail.Low;
+                                                    objSettings.enumLogDetail = enumLOGdetail.Low;
                                                     countFieldReaded++;
                                                 }
                                                 break;

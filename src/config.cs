@@ -64,8 +64,8 @@ namespace OPC_Milestone
         /// </summary>
         public const int _NUM_MAX_TCP_DETECTOR_PORT = 49151;
         public const int _NUM_MIN_TCP_DETECTOR_PORT = 1024;
-        public const int _NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS = 100000;
-        public const int _NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS = 5000;
+        public const int _NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS = 100000;
+        public const int _NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS = 5000;
         /// <summary>
         /// Range 500 to 100000 ms. The default "500" equals the minimum, so lowering the default
         /// below it would fail the range.
@@ -162,15 +162,15 @@ namespace OPC_Milestone
         public const string _MSG_ERROR_COMMAND_NO_VALID = "COMMAND: no valid";
         public const string _MSG_ERROR_COMMAND_NO_VALID_NO_LICENSED = "COMMAND: no valid - Camera is not licensed by BRADATO.";
         public const string _MSG_ERROR_MEMORY_ALLOCATION = "Memory Allocation Error";
-        public const string _MSG_ERROR_PATH_INCORECT = "Incorect absolute Path";
+        public const string _MSG_ERROR_PATH_INCORRECT = "Incorect absolute Path";
         public const string _MSG_ERROR_DLL_LOADING = @"Error dll loading. Check file presence: WTOPCSvr.dll, BRADATO_OPC_Library.dll, into the folder where the application runs. ";
         public const string _MSG_ERROR_XML_LOADING = "Error XML loading.";
         /// <summary>
         /// {0} takes the name of the XML file that failed to load.
         /// </summary>
         public const string _MSG_ERROR_XML_OBJECT_LOADING = "Error XML Object loading. Please correct the error or delete the file [{0}]";
-        public const string _MSG_EROR_REMOVE_ALL_MILESTONE_SERVER = "Error Remove All MILESTONE Servers.";
-        public const string _MSG_EROR_NO_DEVICE_CONFIGURED_TO_BE_MONITORED = "No device has been configured to be monitored. Is automatically set camera monitoring.";
+        public const string _MSG_ERROR_REMOVE_ALL_MILESTONE_SERVER = "Error Remove All MILESTONE Servers.";
+        public const string _MSG_ERROR_NO_DEVICE_CONFIGURED_TO_BE_MONITORED = "No device has been configured to be monitored. Is automatically set camera monitoring.";
 
         /// <summary>
         /// {0} is the gateway being dropped and {1} the number of gateways allowed.
@@ -253,16 +253,16 @@ namespace OPC_Milestone
         public const string _XML_DEFAULT_OPC_PROTOCOL_OPC_description = _DESCR_OPC;
         public const string _XML_DEFAULT_OPC_PROTOCOL_MaxNumberGateway = "1";
         public const string _XML_DEFAULT_OPC_PROTOCOL_MaxNumberEntity = "100";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isTriggerEvent = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isRecordingServer = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isSpeakerDisplayed = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isOutputDisplayed = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isMicrophoneDisplayed = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isInputDisplayed = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isCameraDisplayed = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isCameraRecordingEventEnabled = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isCameraMotionDetectorEventEnabled = "true";
-        public const string _XML_DEFAULT_FilterItemSiplayed_isCameraPtzEventEnabled = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isTriggerEvent = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isRecordingServer = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isSpeakerDisplayed = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isOutputDisplayed = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isMicrophoneDisplayed = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isInputDisplayed = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isCameraDisplayed = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isCameraRecordingEventEnabled = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isCameraMotionDetectorEventEnabled = "true";
+        public const string _XML_DEFAULT_FilterItemDisplayed_isCameraPtzEventEnabled = "true";
 
         public const string _XML_DEFAULT_GATEWAY_ID = "1";
         public const string _XML_DEFAULT_GATEWAY_Description = "EXAMPLE";
@@ -283,9 +283,9 @@ namespace OPC_Milestone
         public const string _TAG_XML_SETTINGS = "SETTINGS";
         /// <summary>
         /// The XML key ends in "_ms", so this value is a time in milliseconds, bounded by the
-        /// _GATEWAY_NUM_RECONNECTION_ATTEMTPS limits: 5000 to 100000, that is 5 s to 100 s.
+        /// _GATEWAY_NUM_RECONNECTION_ATTEMPTS limits: 5000 to 100000, that is 5 s to 100 s.
         /// </summary>
-        public const string _TAG_XML_SETTINGS_NUM_RECONNECTION_ATTEMTPS = "ReconnectionFrequency_ms";
+        public const string _TAG_XML_SETTINGS_NUM_RECONNECTION_ATTEMPTS = "ReconnectionFrequency_ms";
         public const string _TAG_XML_SETTINGS_SYSTEM_STATUS_UPDATE = "System_status_update_ms";
         public const string _TAG_XML_SETTINGS_MAX_NUM_GATEWAY = "Maximum_number_Gateway";
         public const string _TAG_XML_SETTINGS_MAX_NUM_GATEWAY_ENTITY = "Maximum_number_Entity_to_Gateway";
@@ -340,7 +340,7 @@ namespace OPC_Milestone
         public const string _TAG_TCP_DETECTOR_ID = "ID";
         public const string _TAG_TCP_DETECTOR_PORT = "Port";
         public const string _TAG_SETTINGS = "SETTINGS";
-        public const string _TAG_SETTINGS_NUM_RECONNECTION_ATTEMTPS = "ReconnectionFrequency_ms";
+        public const string _TAG_SETTINGS_NUM_RECONNECTION_ATTEMPTS = "ReconnectionFrequency_ms";
         public const string _TAG_SETTINGS_RECONNECTION_FREQUENCY_DESC = "System_status_update[s]"; 
         public const int _TAG_SETTINGS_RECONNECTION_FREQUENCY_TYPE_TAG = 0;
         public const string _TAG_SETTINGS_SYSTEM_STATUS_UPDATE = "System_status_update_ms";

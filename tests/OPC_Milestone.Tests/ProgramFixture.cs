@@ -38,7 +38,7 @@ namespace OPC_Milestone.Tests
             File.Delete(xml.strPathXMLFile);
             File.Delete(Path.Combine(Dir, "ListObject.xml"));
             xml.loadXML();
-            xml.objSettings.enumLoGDetail = enumLOGdetail.Medium;
+            xml.objSettings.enumLogDetail = enumLOGdetail.Medium;
             xml.objSettings.strAutomaticCommandReset_Sec = "2000";
             xml.objTCPDetector = new XML_TCPDetector("true", "7", DetectorPort.ToString());
             xml.listGateway[0] = new XML_Gateway("1", "SITE1", "127.0.0.1:8081", "1", "admin", "admin", "1");

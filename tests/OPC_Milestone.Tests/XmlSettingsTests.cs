@@ -30,7 +30,7 @@ namespace OPC_Milestone.Tests
             var defaults = new XML_Settings();
             Assert.Equal(defaults.strReconnectionFrequency, second.objSettings.strReconnectionFrequency);
             Assert.Equal(defaults.strStatusUpdate_ms, second.objSettings.strStatusUpdate_ms);
-            Assert.Equal(defaults.enumLoGDetail, second.objSettings.enumLoGDetail);
+            Assert.Equal(defaults.enumLogDetail, second.objSettings.enumLogDetail);
             Assert.Equal(defaults.strAutomaticCommandReset_Sec, second.objSettings.strAutomaticCommandReset_Sec);
             Assert.Single(second.listGateway);
             Assert.Equal(first.listGateway[0].strIP, second.listGateway[0].strIP);

@@ -2,7 +2,7 @@ using System;
 
 namespace OPC_Milestone
 {
-    class OPC_FilerItemsDisplayed
+    class OPC_FilterItemsDisplayed
     {
         public bool isTriggerEventEnabled;
         public bool isRecordingServerEnabled;
@@ -12,18 +12,18 @@ namespace OPC_Milestone
         public bool isInputDisplayed;
         public bool isCameraDisplayed;
 
-        public OPC_FilerItemsDisplayed()
+        public OPC_FilterItemsDisplayed()
         {
-            isTriggerEventEnabled = Convert.ToBoolean("true");
-            isRecordingServerEnabled = Convert.ToBoolean("true");
-            isSpeakerDisplayed = Convert.ToBoolean("true");
-            isOutputDisplayed = Convert.ToBoolean("true");
-            isMicrophoneDisplayed = Convert.ToBoolean("true");
-            isInputDisplayed = Convert.ToBoolean("true");
-            isCameraDisplayed = Convert.ToBoolean("true");
+            isTriggerEventEnabled = true;
+            isRecordingServerEnabled = true;
+            isSpeakerDisplayed = true;
+            isOutputDisplayed = true;
+            isMicrophoneDisplayed = true;
+            isInputDisplayed = true;
+            isCameraDisplayed = true;
         }
 
-        public OPC_FilerItemsDisplayed(String _isTriggerEvent, String _isRecordingServer, String _isSpeakerDisplayed, 
+        public OPC_FilterItemsDisplayed(String _isTriggerEvent, String _isRecordingServer, String _isSpeakerDisplayed, 
                                                     String _isOutputDisplayed, String _isMicrophoneDisplayed, 
                                                         String _isInputDisplayed, String _isCameraDisplayed)
         {

@@ -6,7 +6,7 @@ namespace OPC_Milestone
     /// Display and event filter settings, stored as strings so each field holds whatever text the
     /// settings file contained. Every getter below reads one field as a boolean.
     /// </summary>
-    public class XML_FilerItemsDisplayed
+    public class XML_FilterItemsDisplayed
     {
         public string strTriggerEventDisplayed;
         public string strRecordingServerDisplayed;
@@ -23,7 +23,7 @@ namespace OPC_Milestone
         /// All filters default to "true", so a freshly created record shows every device kind and
         /// enables every camera event.
         /// </summary>
-        public XML_FilerItemsDisplayed()
+        public XML_FilterItemsDisplayed()
         {
             strTriggerEventDisplayed = "true";
             strRecordingServerDisplayed = "true";
@@ -50,7 +50,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsRecordingServerDisplayed()
@@ -61,7 +61,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsSpeakerDisplayed()
@@ -72,7 +72,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsOutputDisplayed()
@@ -83,7 +83,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsMicrophoneDisplayed()
@@ -94,7 +94,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsInputDisplayed()
@@ -105,7 +105,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsCameraDisplayed()
@@ -116,7 +116,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         /// <summary>
@@ -131,7 +131,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsCameraMotionDetectorEventEnabled()
@@ -142,7 +142,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
         public bool getIsCameraPtzEventEnabled()
@@ -153,7 +153,7 @@ namespace OPC_Milestone
             }
             catch
             {
-                return Convert.ToBoolean("true");
+                return true;
             }
         }
     }

@@ -2,20 +2,20 @@ using System;
 
 namespace OPC_Milestone
 {
-    class OPC_FilerEventsEnabled
+    class OPC_FilterEventsEnabled
     {
         public bool isCameraRecordingEventEnabled;
         public bool isCameraMotionDetectorEventEnabled;
         public bool isCameraPtzEventEnabled;
 
-        public OPC_FilerEventsEnabled()
+        public OPC_FilterEventsEnabled()
         {
-            isCameraRecordingEventEnabled = Convert.ToBoolean("true");
-            isCameraMotionDetectorEventEnabled = Convert.ToBoolean("true");
-            isCameraPtzEventEnabled = Convert.ToBoolean("true");
+            isCameraRecordingEventEnabled = true;
+            isCameraMotionDetectorEventEnabled = true;
+            isCameraPtzEventEnabled = true;
         }
 
-        public OPC_FilerEventsEnabled(String _isCameraRecordingEventEnabled, 
+        public OPC_FilterEventsEnabled(String _isCameraRecordingEventEnabled, 
                                                             String _isCameraMotionDetectorEventEnabled,
                                                                 String _isCameraPtzEventEnabled)
         {
