@@ -71,7 +71,7 @@ namespace OPC_Milestone
             this.GUI_contextMenuStrip_Item = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.startRecordingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stopRecordingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.outputAcivateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.outputActivateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.outputDeactivateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.itemNoConnectedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.activateTriggerEventToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -536,7 +536,7 @@ namespace OPC_Milestone
             this.GUI_contextMenuStrip_Item.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.startRecordingToolStripMenuItem,
             this.stopRecordingToolStripMenuItem,
-            this.outputAcivateToolStripMenuItem,
+            this.outputActivateToolStripMenuItem,
             this.outputDeactivateToolStripMenuItem,
             this.itemNoConnectedToolStripMenuItem,
             this.activateTriggerEventToolStripMenuItem});
@@ -560,13 +560,13 @@ namespace OPC_Milestone
             this.stopRecordingToolStripMenuItem.Visible = false;
             this.stopRecordingToolStripMenuItem.Click += new System.EventHandler(this.stopRecordingToolStripMenuItem_Click);
             // 
-            // outputAcivateToolStripMenuItem
+            // outputActivateToolStripMenuItem
             // 
-            this.outputAcivateToolStripMenuItem.Name = "outputAcivateToolStripMenuItem";
-            this.outputAcivateToolStripMenuItem.Size = new System.Drawing.Size(224, 24);
-            this.outputAcivateToolStripMenuItem.Text = "Output Activate";
-            this.outputAcivateToolStripMenuItem.Visible = false;
-            this.outputAcivateToolStripMenuItem.Click += new System.EventHandler(this.outputAcivateToolStripMenuItem_Click);
+            this.outputActivateToolStripMenuItem.Name = "outputActivateToolStripMenuItem";
+            this.outputActivateToolStripMenuItem.Size = new System.Drawing.Size(224, 24);
+            this.outputActivateToolStripMenuItem.Text = "Output Activate";
+            this.outputActivateToolStripMenuItem.Visible = false;
+            this.outputActivateToolStripMenuItem.Click += new System.EventHandler(this.outputActivateToolStripMenuItem_Click);
             // 
             // outputDeactivateToolStripMenuItem
             // 

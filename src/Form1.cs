@@ -29,7 +29,7 @@ namespace OPC_Milestone
         int cameraCounterTotalForAllGateway = 0;
         int eventCounterTotalForAllGateway = 0;
         bool OPC_isIconTrayState = true;
-        bool OPC_isSotopedUpdate = false;
+        bool OPC_isStoppedUpdate = false;
         // Varie 
         public int Detector_ID = 0;
         /// <summary>
@@ -38,7 +38,7 @@ namespace OPC_Milestone
         /// </summary>
         DateTime OPC_StartTime = DateTime.Now;
         // Variabili iniziali Tag-xmlSettings   
-        private bool ResultBackGrond = false;
+        private bool ResultBackground = false;
         private int OPC_TagCount = 0;
         private string OPC_Delimiter = ".";
         // Impostazioni OPC-Server
@@ -176,7 +176,7 @@ namespace OPC_Milestone
         private System.Windows.Forms.ContextMenuStrip GUI_contextMenuStrip_Item;
         private System.Windows.Forms.ToolStripMenuItem startRecordingToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem stopRecordingToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem outputAcivateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem outputActivateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem outputDeactivateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem itemNoConnectedToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem GUI_SystemConfigurationToolStripMenuItem;
@@ -455,7 +455,7 @@ namespace OPC_Milestone
         #endregion
 
         // ****************************************************************************************************************************************
-        #region Tray Contet Menu
+        #region Tray Context Menu
         private void GUI_notifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             OPC_ShowForm();

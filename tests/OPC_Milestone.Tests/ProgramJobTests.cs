@@ -145,7 +145,7 @@ namespace OPC_Milestone.Tests
                     .Invoke(p.Form, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
             });
             Assert.True(p.Field<ToolStripMenuItem>("startRecordingToolStripMenuItem").Available);
-            Assert.False(p.Field<ToolStripMenuItem>("outputAcivateToolStripMenuItem").Available);
+            Assert.False(p.Field<ToolStripMenuItem>("outputActivateToolStripMenuItem").Available);
             p.Click("startRecordingToolStripMenuItem");
             ProgramFixture.WaitFor(() => p.Read("GATEWAY1.CAMERA3.RecordingState") == "1");
 

@@ -260,7 +260,7 @@ namespace OPC_Milestone
             OPC_CommandStopRecording(selectedEntity[0], selectedEntity[1]);
         }
 
-        private void outputAcivateToolStripMenuItem_Click(object sender, EventArgs e)
+        private void outputActivateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Comando da inviare al Tag
             OPC_CommandOutputActivate(selectedEntity[0], selectedEntity[1]);
@@ -328,7 +328,7 @@ namespace OPC_Milestone
 
                 // A new status thread is started only when the previous one has finished. A null
                 // connectionThread, before OPC_Initialization has run, never starts one.
-                if (OPC_isSotopedUpdate == false && connectionThread != null)
+                if (OPC_isStoppedUpdate == false && connectionThread != null)
                 {
                     if (connectionThread.IsAlive == false)
                     {
@@ -366,7 +366,7 @@ namespace OPC_Milestone
                 }
                 
                 //L'applicazione è stoppata ?
-                if (OPC_isSotopedUpdate == false)
+                if (OPC_isStoppedUpdate == false)
                 {
                     if (OPC_isIconTrayState == false)
                     {
@@ -780,7 +780,7 @@ namespace OPC_Milestone
             if (isStateLicense() == true)
             {
                 GUI_setIconTrayState(enumIconTrayState.play);
-                OPC_isSotopedUpdate = false;
+                OPC_isStoppedUpdate = false;
                 GUI_Button_Start.Visible = false;
                 GUI_Button_Pause.Visible = true;
                 GUI_startServerToolStripMenuItem.Visible = false;
@@ -794,7 +794,7 @@ namespace OPC_Milestone
         private void OPC_Stop()
         {
             GUI_setIconTrayState(enumIconTrayState.stop);
-            OPC_isSotopedUpdate = true;
+            OPC_isStoppedUpdate = true;
             GUI_Button_Start.Visible = true;
             GUI_Button_Pause.Visible = false;
             GUI_startServerToolStripMenuItem.Visible = true;
@@ -897,11 +897,11 @@ namespace OPC_Milestone
                 // The result is stored before the semaphore is signalled, so a thread waiting on
                 // m_Semaphore reads the outcome of this run. Set is reached even when an exception
                 // is thrown.
-                ResultBackGrond = true;
+                ResultBackground = true;
             }
             catch (Exception)
             {
-                ResultBackGrond = false;
+                ResultBackground = false;
             }
             m_Semaphore.Set();
         }
@@ -913,11 +913,11 @@ namespace OPC_Milestone
                 // true requests the controlled update path, and false above the one without
                 // control. Both signal m_Semaphore the same way.
                 OPC_Update_XMLdate_to_OPCdate(true);
-                ResultBackGrond = true;
+                ResultBackground = true;
             }
             catch (Exception)
             {
-                ResultBackGrond = false;
+                ResultBackground = false;
             }
             m_Semaphore.Set();
         }

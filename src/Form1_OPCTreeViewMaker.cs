@@ -49,7 +49,7 @@ namespace OPC_Milestone
                     tnParent = new TreeNode();
                     tnParent.Text = "SETTINGS";
                     this.GUI_treeView.Nodes.Add(tnParent);
-                    tnParent.ImageIndex = 3;
+                    tnParent.ImageIndex = Config._ICON_SETTINGS;
 
                     // The settings block always takes 3 slots, 0 to 2, so the first gateway starts
                     // at index 3.
@@ -57,7 +57,7 @@ namespace OPC_Milestone
                     // Settings values are shown as "name <value>". The same "name <value>" text
                     // format is used for every tag node in the tree.
                     this.OPCInterface.listTags[i].treeNode.Text = "ReconnectionFrequency_ms <" + this.OPCInterface.objSettings.intReconnectionFrequency.ToString() + ">";
-                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 2;
+                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_WRITE;
                     // Settings and gateway tags are always marked both used and exported.
                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                     this.OPCInterface.listTags[i].isTagExported = true;
@@ -66,7 +66,7 @@ namespace OPC_Milestone
 
                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                     this.OPCInterface.listTags[i].treeNode.Text = "System_status_update_ms <" + this.OPCInterface.objSettings.intStatusUpdate_ms.ToString() + ">";
-                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 2;                   
+                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_WRITE;                   
                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                     this.OPCInterface.listTags[i].isTagExported = true;
                     tnParent.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -74,7 +74,7 @@ namespace OPC_Milestone
 
                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                     this.OPCInterface.listTags[i].treeNode.Text = "Date_XML_Upload <" + this.OPCInterface.dateXMLUploaded.ToString() + ">";
-                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                     this.OPCInterface.listTags[i].isTagExported = true;
                     tnParent.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -110,7 +110,7 @@ namespace OPC_Milestone
 
                         this.OPCInterface.listTags[i].treeNode = new TreeNode();
                         this.OPCInterface.listTags[i].treeNode.Text = "Configured <" + this.OPCInterface.listGateway[j].IsConfiguredFromXML.ToString() + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -118,7 +118,7 @@ namespace OPC_Milestone
 
                         this.OPCInterface.listTags[i].treeNode = new TreeNode();
                         this.OPCInterface.listTags[i].treeNode.Text = "ID <" + (this.OPCInterface.listGateway[j].intID).ToString() + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -126,7 +126,7 @@ namespace OPC_Milestone
 
                         this.OPCInterface.listTags[i].treeNode = new TreeNode();
                         this.OPCInterface.listTags[i].treeNode.Text = "Description <" + this.OPCInterface.listGateway[j].strDescription + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -134,7 +134,7 @@ namespace OPC_Milestone
 
                         this.OPCInterface.listTags[i].treeNode = new TreeNode();
                         this.OPCInterface.listTags[i].treeNode.Text = "IP <" + this.OPCInterface.listGateway[j].strIP + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -142,7 +142,7 @@ namespace OPC_Milestone
 
                         this.OPCInterface.listTags[i].treeNode = new TreeNode();
                         this.OPCInterface.listTags[i].treeNode.Text = "User <" + this.OPCInterface.listGateway[j].strUserName + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -152,7 +152,7 @@ namespace OPC_Milestone
                         // Shows the numeric value of the enum followed by its name, so both can be
                         // read from the tree. The same format is used for every state tag below.
                         this.OPCInterface.listTags[i].treeNode.Text = "Connection <" + Convert.ToInt16(this.OPCInterface.listGateway[j].intConnectionState).ToString() + " " + this.OPCInterface.listGateway[j].intConnectionState.ToString() + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -160,7 +160,7 @@ namespace OPC_Milestone
 
                         this.OPCInterface.listTags[i].treeNode = new TreeNode();
                         this.OPCInterface.listTags[i].treeNode.Text = "LastUpdate <" + this.OPCInterface.listGateway[j].dateLastUpdate.ToString() + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -168,7 +168,7 @@ namespace OPC_Milestone
 
                         this.OPCInterface.listTags[i].treeNode = new TreeNode();
                         this.OPCInterface.listTags[i].treeNode.Text = "AlignmentState <" + this.OPCInterface.listGateway[j].eAlignmentState.ToString() + ">";
-                        this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                        this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                         this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                         this.OPCInterface.listTags[i].isTagExported = true;
                         tnGateway.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -237,11 +237,11 @@ namespace OPC_Milestone
                                 // tree shows entities in listEntity order, after the gateway's own
                                 // 8 tags.
                                 tnGateway.Nodes.Add(tnEntity);
-                                tnEntity.ImageIndex = 11;                                                               
+                                tnEntity.ImageIndex = Config._ICON_NO_DEVICE;                                                               
 
                                 this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                 this.OPCInterface.listTags[i].treeNode.Text = "Name <" + this.OPCInterface.listGateway[j].listEntity[k].strName + ">";
-                                this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                 this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                 // Name, RecordingServer and Type are shown in the tree but are not
                                 // exported.
@@ -251,7 +251,7 @@ namespace OPC_Milestone
 
                                 this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                 this.OPCInterface.listTags[i].treeNode.Text = "RecordingServer <" + this.OPCInterface.listGateway[j].listEntity[k].strRecordingServer + ">";
-                                this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                 this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                 this.OPCInterface.listTags[i].isTagExported = false;
                                 tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -259,7 +259,7 @@ namespace OPC_Milestone
 
                                 this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                 this.OPCInterface.listTags[i].treeNode.Text = "Type <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intType).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intType.ToString() + ">";
-                                this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                 this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                 this.OPCInterface.listTags[i].isTagExported = false;
                                 tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -270,7 +270,7 @@ namespace OPC_Milestone
                                 {
                                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                     this.OPCInterface.listTags[i].treeNode.Text = "SignalState <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intSignalState).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intSignalState.ToString() + ">";
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = true;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -292,7 +292,7 @@ namespace OPC_Milestone
                                 {
                                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                     this.OPCInterface.listTags[i].treeNode.Text = "EventState <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intTriggerEventState).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intTriggerEventState.ToString() + ">";
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = true;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -317,7 +317,7 @@ namespace OPC_Milestone
                                 {
                                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                     this.OPCInterface.listTags[i].treeNode.Text = "Enable <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intEnable).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intEnable.ToString() + ">";
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = true;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -327,7 +327,7 @@ namespace OPC_Milestone
                                 this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                 // Connection applies to every entity type and is exported.
                                 this.OPCInterface.listTags[i].treeNode.Text = "Connection <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intConnected).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intConnected.ToString() + ">";
-                                this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                 this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                 this.OPCInterface.listTags[i].isTagExported = true;
                                 tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -341,7 +341,7 @@ namespace OPC_Milestone
                                 {
                                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                     this.OPCInterface.listTags[i].treeNode.Text = "RecordingState <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intRecordingStarted).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intRecordingStarted.ToString() + ">";
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = true;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -349,7 +349,7 @@ namespace OPC_Milestone
 
                                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                     this.OPCInterface.listTags[i].treeNode.Text = "MotionState <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intMotionStarted).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intMotionStarted.ToString() + ">";
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = true;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -357,7 +357,7 @@ namespace OPC_Milestone
 
                                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                     this.OPCInterface.listTags[i].treeNode.Text = "PTZManualSessionState <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intPTZManualSessionStarted).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intPTZManualSessionStarted.ToString() + ">";
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = true;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -365,7 +365,7 @@ namespace OPC_Milestone
 
                                     this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                     this.OPCInterface.listTags[i].treeNode.Text = "EventActivation <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intCameraEventActivation).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intCameraEventActivation.ToString() + ">";
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = true;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);
@@ -394,7 +394,7 @@ namespace OPC_Milestone
 
                                 this.OPCInterface.listTags[i].treeNode = new TreeNode();
                                 this.OPCInterface.listTags[i].treeNode.Text = "State <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intState).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intState.ToString() + ">";
-                                this.OPCInterface.listTags[i].treeNode.ImageIndex = 1;
+                                this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_TAG;
                                 this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                 // State is shown for every entity but is not exported.
                                 this.OPCInterface.listTags[i].isTagExported = false;
@@ -409,7 +409,7 @@ namespace OPC_Milestone
                                     this.OPCInterface.listTags[i].treeNode.Text = "Command <" + Convert.ToInt16(this.OPCInterface.listGateway[j].listEntity[k].intCommand).ToString() + " " + this.OPCInterface.listGateway[j].listEntity[k].intCommand.ToString() + ">";
                                     // The icon index differs from the read-only state tags around
                                     // it.
-                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = 2;
+                                    this.OPCInterface.listTags[i].treeNode.ImageIndex = Config._ICON_WRITE;
                                     this.OPCInterface.listTags[i].isTagUsedFromEntity = true;
                                     this.OPCInterface.listTags[i].isTagExported = false;
                                     tnEntity.Nodes.Add(this.OPCInterface.listTags[i].treeNode);

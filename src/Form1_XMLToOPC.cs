@@ -12,7 +12,6 @@ using System.Web;
 using System.Web.Services.Description;
 using System.Windows.Forms;
 using VideoOS.Platform;
-using static OPC_Milestone.Form1;
 
 namespace OPC_Milestone
 {
@@ -330,18 +329,18 @@ namespace OPC_Milestone
                                     {
                                         int k = 0;
                                         int iListObjectCameraCount = XMLInterface.listObjectsCamera.Count;
-                                        int iListlObjectInputCount = XMLInterface.listObjectsInput.Count;
+                                        int iListObjectInputCount = XMLInterface.listObjectsInput.Count;
                                         int iListObjectMicrophoneCount = XMLInterface.listObjectsMicrophone.Count;
                                         int iListObjectOutputCount = XMLInterface.listObjectsOutput.Count;
                                         int iListObjectScreenCount = XMLInterface.listObjectsScreen.Count;
                                         int iListObjectServerCount = XMLInterface.listObjectsServer.Count;
-                                        int iListObjectSpeakereCount = XMLInterface.listObjectsSpeaker.Count;
-                                        int iListObjectTriggerEventount = XMLInterface.listObjectsTriggerEvent.Count;
+                                        int iListObjectSpeakerCount = XMLInterface.listObjectsSpeaker.Count;
+                                        int iListObjectTriggerEventCount = XMLInterface.listObjectsTriggerEvent.Count;
                                         int iListObjectUnknownCount = XMLInterface.listObjectsUnknown.Count;
                                         // Placeholder entities are numbered from 0 up to the total
                                         // count of all object lists minus 1. For example, 3
                                         // cameras plus 2 inputs gives ids 0 to 4.
-                                        for (int i = 0; i < iListObjectCameraCount + iListlObjectInputCount + iListObjectMicrophoneCount + iListObjectOutputCount + iListObjectScreenCount + iListObjectServerCount + iListObjectSpeakereCount + iListObjectTriggerEventount + iListObjectUnknownCount; i++)
+                                        for (int i = 0; i < iListObjectCameraCount + iListObjectInputCount + iListObjectMicrophoneCount + iListObjectOutputCount + iListObjectScreenCount + iListObjectServerCount + iListObjectSpeakerCount + iListObjectTriggerEventCount + iListObjectUnknownCount; i++)
                                         {
                                             OPCInterface.listGateway[iGateway].listEntity.Add(new OPC_Entity((Int32)i));
                                         }
@@ -370,7 +369,7 @@ namespace OPC_Milestone
                                             k++;
                                         }
                                         //______ UPDATE OPC INPUT ______
-                                        for (int i = 0; i < iListlObjectInputCount; i++)
+                                        for (int i = 0; i < iListObjectInputCount; i++)
                                         {
                                             if (k < iOPCListEntityCount)
                                             {
@@ -445,7 +444,7 @@ namespace OPC_Milestone
                                             k++;
                                         }
                                         //______ UPDATE OPC SPEAKER ______
-                                        for (int i = 0; i < iListObjectSpeakereCount; i++)
+                                        for (int i = 0; i < iListObjectSpeakerCount; i++)
                                         {
                                             if (k < iOPCListEntityCount)
                                             {
@@ -460,7 +459,7 @@ namespace OPC_Milestone
                                             k++;
                                         }
                                         //______ UPDATE OPC SERVER TRIGGER EVENT ______
-                                        for (int i = 0; i < iListObjectTriggerEventount; i++)
+                                        for (int i = 0; i < iListObjectTriggerEventCount; i++)
                                         {
                                             if (k < iOPCListEntityCount)
                                             {
@@ -545,13 +544,13 @@ namespace OPC_Milestone
                         {
                             int k = 0;
                             int iListObjectCameraCount = XMLInterface.listObjectsCamera.Count;
-                            int iListlObjectInputCount = XMLInterface.listObjectsInput.Count;
+                            int iListObjectInputCount = XMLInterface.listObjectsInput.Count;
                             int iListObjectMicrophoneCount = XMLInterface.listObjectsMicrophone.Count;
                             int iListObjectOutputCount = XMLInterface.listObjectsOutput.Count;
                             int iListObjectScreenCount = XMLInterface.listObjectsScreen.Count;
                             int iListObjectServerCount = XMLInterface.listObjectsServer.Count;
-                            int iListObjectSpeakereCount = XMLInterface.listObjectsSpeaker.Count;
-                            int iListObjectTriggerEventount = XMLInterface.listObjectsTriggerEvent.Count;
+                            int iListObjectSpeakerCount = XMLInterface.listObjectsSpeaker.Count;
+                            int iListObjectTriggerEventCount = XMLInterface.listObjectsTriggerEvent.Count;
                             int iListObjectUnknownCount = XMLInterface.listObjectsUnknown.Count;
                             //______ UPDATE OPC CAMERA ______
                             for (int i = 0; i < iListObjectCameraCount; i++)
@@ -570,7 +569,7 @@ namespace OPC_Milestone
                                 k++;
                             }
                             //______ UPDATE OPC INPUT ______
-                            for (int i = 0; i < iListlObjectInputCount; i++)
+                            for (int i = 0; i < iListObjectInputCount; i++)
                             {
                                 OPCInterface.listGateway[iOPCGateway].listEntity.Add(new OPC_Entity(k));
                                 OPCInterface.listGateway[iOPCGateway].listEntity[k].intType = enumEntityValueType.Input;
@@ -635,7 +634,7 @@ namespace OPC_Milestone
                                 k++;
                             }
                             //______ UPDATE OPC SPEAKER ______
-                            for (int i = 0; i < iListObjectSpeakereCount; i++)
+                            for (int i = 0; i < iListObjectSpeakerCount; i++)
                             {
                                 OPCInterface.listGateway[iOPCGateway].listEntity.Add(new OPC_Entity(k));
                                 OPCInterface.listGateway[iOPCGateway].listEntity[k].intType = enumEntityValueType.Speaker;
@@ -648,7 +647,7 @@ namespace OPC_Milestone
                                 k++;
                             }
                             //______ UPDATE OPC SERVER TRIGGER EVENT ______
-                            for (int i = 0; i < iListObjectTriggerEventount; i++)
+                            for (int i = 0; i < iListObjectTriggerEventCount; i++)
                             {
                                 OPCInterface.listGateway[iOPCGateway].listEntity.Add(new OPC_Entity(k));
                                 OPCInterface.listGateway[iOPCGateway].listEntity[k].intType = enumEntityValueType.TriggerEvent;
@@ -867,129 +866,5 @@ namespace OPC_Milestone
             }
             return isLoad;
         }
-
-        #region TCP DETECTOR HOST
-        /// <summary>
-        /// Starts the TCP detector host on OPCInterface.objTCPDetector.intPort.
-        /// </summary>
-        private void S4S_Host_TCP_Server()
-        {
-            this.S4S_Host_TCP_Listener = new TcpListener(IPAddress.Any, OPCInterface.objTCPDetector.intPort);
-            this.S4S_Host_TCP_listenThread = new Thread(new ThreadStart(S4S_Host_ListenForClients));
-            this.S4S_Host_TCP_listenThread.IsBackground = true;
-            this.S4S_Host_TCP_listenThread.Start();
-        }
-
-        /// <summary>
-        /// Stops the TCP detector host: the listener and both threads.
-        /// </summary>
-        private void S4S_Host_TCP_Server_Disconnect()
-        {
-            if (this.S4S_Host_TCP_Listener != null)
-            {
-                this.S4S_Host_TCP_Listener.Stop();
-            }
-            if ((this.S4S_Host_TCP_listenThread != null) && this.S4S_Host_TCP_listenThread.IsAlive)
-            {
-                this.S4S_Host_TCP_listenThread.Abort();
-            }
-            if ((this.S4S_Host_clientThread != null) && this.S4S_Host_clientThread.IsAlive)
-            {
-                this.S4S_Host_clientThread.Abort();
-            }
-            this.S4S_Host_isConnected = false;
-        }
-
-        private void S4S_Host_ListenForClients()
-        {
-            try
-            {
-                this.S4S_Host_TCP_Listener.Start();
-                OPC_LOG(enumImageLOG.Info, "OPC Server", "TCP detector host listening on port " + OPCInterface.objTCPDetector.intPort + ".");
-                while (true)
-                {
-                    TcpClient client = this.S4S_Host_TCP_Listener.AcceptTcpClient();
-                    this.S4S_Host_clientThread = new Thread(new ParameterizedThreadStart(S4S_Host_HandleClientComm));
-                    this.S4S_Host_clientThread.IsBackground = true;
-                    this.S4S_Host_clientThread.Start(client);
-                }
-            }
-            catch (Exception exc)
-            {
-                if (!(exc is ThreadAbortException) && !(exc is SocketException && ((SocketException)exc).SocketErrorCode == SocketError.Interrupted))
-                {
-                    OPC_LOG(enumImageLOG.Error, "OPC Server", "TCP detector host: " + exc.Message);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Serves one client of the detector host: one remote-control word a line, one line in answer.
-        /// </summary>
-        private void S4S_Host_HandleClientComm(object client)
-        {
-            TcpClient tcpClient = (TcpClient)client;
-            this.S4S_Host_isConnected = true;
-            try
-            {
-                using (StreamReader reader = new StreamReader(tcpClient.GetStream()))
-                using (StreamWriter writer = new StreamWriter(tcpClient.GetStream()) { AutoFlush = true })
-                {
-                    string line;
-                    while ((line = reader.ReadLine()) != null)
-                    {
-                        writer.WriteLine(S4S_Host_Answer(line.Trim()));
-                    }
-                }
-            }
-            catch (Exception) { }
-            finally
-            {
-                tcpClient.Close();
-                this.S4S_Host_isConnected = false;
-            }
-        }
-
-        private string S4S_Host_Answer(string line)
-        {
-            string[] words = line.Split(new char[] { ' ' }, 2);
-            try
-            {
-                switch (words[0].ToUpper())
-                {
-                    case Config._TCP_COMMAND_ID:
-                        return OPCInterface.objTCPDetector.intID.ToString();
-                    case Config._TCP_COMMAND_HELP:
-                        return string.Join(" ", Config._TCP_COMMAND_ID, Config._TCP_COMMAND_HELP, Config._TCP_COMMAND_GET_PATH, Config._TCP_COMMAND_SET_PATH,
-                            Config._TCP_COMMAND_GET_IP, Config._TCP_COMMAND_GET_HOST_NAME, Config._TCP_COMMAND_UPDATE_XML,
-                            Config._TCP_COMMAND_START_TIMER_DETECTORE, Config._TCP_COMMAND_STOP_TIMER_DETECTORE);
-                    case Config._TCP_COMMAND_GET_PATH:
-                        return XMLInterface.strPathXMLFile;
-                    case Config._TCP_COMMAND_SET_PATH:
-                        if (words.Length < 2 || words[1].Trim() == "") { return Config._TCP_COMMAND_NACK; }
-                        XMLInterface.strPathXMLFile = words[1].Trim();
-                        return Config._TCP_COMMAND_ACK;
-                    case Config._TCP_COMMAND_GET_IP:
-                        return OPCInterface.HostIPaddress;
-                    case Config._TCP_COMMAND_GET_HOST_NAME:
-                        return OPCInterface.HostName;
-                    case Config._TCP_COMMAND_UPDATE_XML:
-                        return (bool)this.Invoke(new Func<bool>(() => OPC_Update_XMLdate_to_OPCdate(false))) ? Config._TCP_COMMAND_ACK : Config._TCP_COMMAND_NACK;
-                    case Config._TCP_COMMAND_START_TIMER_DETECTORE:
-                        this.Invoke(new Action(OPC_Start));
-                        return Config._TCP_COMMAND_ACK;
-                    case Config._TCP_COMMAND_STOP_TIMER_DETECTORE:
-                        this.Invoke(new Action(OPC_Stop));
-                        return Config._TCP_COMMAND_ACK;
-                    default:
-                        return Config._TCP_COMMAND_NACK;
-                }
-            }
-            catch (Exception)
-            {
-                return Config._TCP_COMMAND_NACK;
-            }
-        }
-        #endregion
     }
 }

@@ -18,7 +18,7 @@ namespace OPC_Milestone
 
          bStandardGateway = true; //-> DEFAULT
 
-         //-> VALIDTE IF THIS IS THE STANDARD DEFAULT GATEWAY
+         //-> VALIDATE IF THIS IS THE STANDARD DEFAULT GATEWAY
          if (XMLInterface.listGateway[i].strDescription == "EXAMPLE" && i != 0) 
          {
             // Only an entry described as "EXAMPLE" at a position other than the first is flagged
