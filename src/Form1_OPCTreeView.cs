@@ -12,6 +12,7 @@ namespace OPC_Milestone
 {
     public partial class Form1 : Form
     {
+        private delegate void DelegateOPC_TreeViewUpdate();
 
         #region COMPONENTS DECLARATION
 
@@ -146,17 +147,17 @@ namespace OPC_Milestone
                                 // Only these six types set an image. An entity of any other type
                                 // keeps its current image.
                                 if (OPCInterface.listGateway[indexGateway].listEntity[indexEntity].intType == enumEntityValueType.Camera)
-                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = 6;
+                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = Config._ICON_CAMERA;
                                 else if (OPCInterface.listGateway[indexGateway].listEntity[indexEntity].intType == enumEntityValueType.Microphone)
-                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = 7;
+                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = Config._ICON_MICROPHONE;
                                 else if (OPCInterface.listGateway[indexGateway].listEntity[indexEntity].intType == enumEntityValueType.Input)
-                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = 8;
+                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = Config._ICON_INPUT;
                                 else if (OPCInterface.listGateway[indexGateway].listEntity[indexEntity].intType == enumEntityValueType.Output)
-                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = 9;
+                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = Config._ICON_OUTPUT;
                                 else if (OPCInterface.listGateway[indexGateway].listEntity[indexEntity].intType == enumEntityValueType.Speaker)
-                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = 10;
+                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = Config._ICON_SPEAKER;
                                 else if (OPCInterface.listGateway[indexGateway].listEntity[indexEntity].intType == enumEntityValueType.TriggerEvent)
-                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = 12;
+                                    GUI_treeView.Nodes[1 + indexGateway].Nodes[nodeIndex].ImageIndex = Config._ICON_TRIGGER_EVENT;
 
                                 if (isEntityExpanded)
                                 {

@@ -8,6 +8,7 @@ namespace OPC_Milestone
 {
     public partial class Form1 : Form
     {
+        private delegate void DelegateOPC_TreeViewMaker();
         #region OPC FUNCTIONS
 
         #region GUI_OPC_TreeViewMaker

@@ -24,19 +24,19 @@ namespace OPC_Milestone
             {
                 GUI_Timer_Connection.Stop();
                 //check the value range
-                if ((Convert.ToInt32(NewValue) >= 5000) && (Convert.ToInt32(NewValue) <= 100000))
+                if ((NewValue >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS) && (NewValue <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS))
                 {
-                    OPC_LOG(enumImageLOG.Command, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency.ToString() + "s to " + Convert.ToInt32(NewValue).ToString() + "s.");
-                    OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt32(NewValue);
+                    OPC_LOG(enumImageLOG.Command, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency.ToString() + "s to " + NewValue.ToString() + "s.");
+                    OPCInterface.objSettings.intReconnectionFrequency = NewValue;
 
                     //update tag
                     OPC_TAG_Update(OPCInterface.objSettings.indexTAG_intReconnectionFrequency, OPCInterface.objSettings.intReconnectionFrequency);
                     OPC_TreeView_Update();
                     GUI_Timer_Connection.Interval = OPCInterface.objSettings.intReconnectionFrequency;
                 }
-                else { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue.ToString() + "] range [" + (5000).ToString() + " to " + (100000).ToString() + "]."); }
+                else { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue.ToString() + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS.ToString() + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS.ToString() + "]."); }
             }
-            catch (Exception) { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue.ToString() + "] range [" + (5000).ToString() + " to " + (100000).ToString() + "]."); }
+            catch (Exception) { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue.ToString() + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS.ToString() + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS.ToString() + "]."); }
 
             lockTimerConnection = false;
             GUI_Timer_Connection.Start(); //restart update to speed-up a new reconnection if needed
@@ -50,19 +50,19 @@ namespace OPC_Milestone
             {
                 GUI_Timer_Status.Stop();
                 //check the value range
-                if ((Convert.ToInt32(NewValue) >= 500) && (Convert.ToInt32(NewValue) <= 100000))
+                if ((NewValue >= Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE) && (NewValue <= Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE))
                 {
-                    OPC_LOG(enumImageLOG.Command, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms.ToString() + "s to " + Convert.ToInt32(NewValue).ToString() + "s.");
-                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt32(NewValue);
+                    OPC_LOG(enumImageLOG.Command, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms.ToString() + "s to " + NewValue.ToString() + "s.");
+                    OPCInterface.objSettings.intStatusUpdate_ms = NewValue;
 
                     //update tag
                     OPC_TAG_Update(OPCInterface.objSettings.indexTAG_intStatusUpdate_ms, OPCInterface.objSettings.intStatusUpdate_ms);
                     OPC_TreeView_Update();
                     GUI_Timer_Status.Interval = OPCInterface.objSettings.intStatusUpdate_ms;
                 }
-                else { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue.ToString() + "] range [" + (500).ToString() + " to " + (100000).ToString() + "]."); }
+                else { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue.ToString() + "] range [" + Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE.ToString() + " to " + Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE.ToString() + "]."); }
             }
-            catch (Exception) { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue.ToString() + "] range [" + (500).ToString() + " to " + (100000).ToString() + "]."); }
+            catch (Exception) { OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue.ToString() + "] range [" + Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE.ToString() + " to " + Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE.ToString() + "]."); }
             GUI_Timer_Status.Start();
         }
         /// <summary>

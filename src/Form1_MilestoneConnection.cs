@@ -17,11 +17,11 @@ namespace OPC_Milestone
         /// again and re-aligns the device list. A gateway that is already disconnected is left
         /// untouched: the alignment state is not written and no session is stopped.
         /// </summary>
-        private void MILESTONE_Data_Reload(int indexGategay, enumGatewayAutoAlignmentStatus alignmentType)
+        private void MILESTONE_Data_Reload(int indexGateway, enumGatewayAutoAlignmentStatus alignmentType)
         {
             try
             {
-                if (OPCInterface.listGateway[indexGategay].intConnectionState == enumGatewayValueConnection.Disconnected)
+                if (OPCInterface.listGateway[indexGateway].intConnectionState == enumGatewayValueConnection.Disconnected)
                 {
                     OPC_LOG(enumImageLOG.Command, "Milestone", "OPC-Milestone starts automatic alignment phase not execuded. The system is not connected.");
                     return;
@@ -30,8 +30,8 @@ namespace OPC_Milestone
                 // The requested alignment type is stored before logout because the next login
                 // reads it. A StartManualAlignment or StartAutomaticAlignment state forces
                 // MILESTONE_setEventDevice to run with alignment enabled.
-                OPCInterface.listGateway[indexGategay].eAlignmentState = alignmentType;
-                OPC_TAG_Update(OPCInterface.listGateway[indexGategay].indexTAG_alignmentState, OPCInterface.listGateway[indexGategay].eAlignmentState);
+                OPCInterface.listGateway[indexGateway].eAlignmentState = alignmentType;
+                OPC_TAG_Update(OPCInterface.listGateway[indexGateway].indexTAG_alignmentState, OPCInterface.listGateway[indexGateway].eAlignmentState);
 
                 #region Milestone Connection Event
                 if (alignmentType == enumGatewayAutoAlignmentStatus.StartAutomaticAlignment)
@@ -71,7 +71,7 @@ namespace OPC_Milestone
                 /// Stop Status Session
                 #region StopStatusSession
                 OPC_LOG(enumImageLOG.Info, "Milestone", "StopStatusSession in progress ...");
-                for (int index = 0; index < OPCInterface.listGateway[indexGategay].recordingServer.Count; index++)
+                for (int index = 0; index < OPCInterface.listGateway[indexGateway].recordingServer.Count; index++)
                 {
                     // Each recorder has its own try, so one failed stop does not keep the
                     // remaining recorders from stopping their sessions.
@@ -79,33 +79,33 @@ namespace OPC_Milestone
                     {
                         // StopStatusSession is only sent to recorders marked connected. It needs
                         // the gateway's login token and that recorder's own session id.
-                        if (OPCInterface.listGateway[indexGategay].recordingServer[index].status == eRecordingServerStatus.connected)
+                        if (OPCInterface.listGateway[indexGateway].recordingServer[index].status == eRecordingServerStatus.connected)
                         {
-                            OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Stop Status Session.", OPCInterface.listGateway[indexGategay].recordingServer[index].itemRecorder.Name));
-                            OPCInterface.listGateway[indexGategay].recordingServer[index].objClient.StopStatusSession(
-                                OPCInterface.listGateway[indexGategay].objLoginSettings.Token,
-                                OPCInterface.listGateway[indexGategay].recordingServer[index].objSessionId);
+                            OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Stop Status Session.", OPCInterface.listGateway[indexGateway].recordingServer[index].itemRecorder.Name));
+                            OPCInterface.listGateway[indexGateway].recordingServer[index].objClient.StopStatusSession(
+                                OPCInterface.listGateway[indexGateway].objLoginSettings.Token,
+                                OPCInterface.listGateway[indexGateway].recordingServer[index].objSessionId);
 
                         }
                         else
                         {
-                            OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Stop Status Session. Server was disconnected", OPCInterface.listGateway[indexGategay].recordingServer[index].itemRecorder.Name));
+                            OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Stop Status Session. Server was disconnected", OPCInterface.listGateway[indexGateway].recordingServer[index].itemRecorder.Name));
                         }
                     }
                     catch (Exception e)
                     {
-                        OPC_LOG(enumImageLOG.Attention, "OPC Server", string.Format("Recording Server [{0}] Stop Status Session. Failed {1}", OPCInterface.listGateway[indexGategay].recordingServer[index].itemRecorder.Name, e));
+                        OPC_LOG(enumImageLOG.Attention, "OPC Server", string.Format("Recording Server [{0}] Stop Status Session. Failed {1}", OPCInterface.listGateway[indexGateway].recordingServer[index].itemRecorder.Name, e));
                     }
                 }
                 OPC_LOG(enumImageLOG.Info, "Milestone", "StopStatusSession in completed");
                 #endregion
 
                 /// Logout All
-                MILESTONE_Disconnected(indexGategay);
+                MILESTONE_Disconnected(indexGateway);
                 // This removes the reloaded gateway's server from the SDK environment. boolIsLogged
                 // is now false, so the next MILESTONE_StatusConnection pass goes through AddServer
                 // and login again.
-                OPCInterface.listGateway[indexGategay].RemoveServer();
+                OPCInterface.listGateway[indexGateway].RemoveServer();
 
                 // The lock is cleared and the timer restarted on both paths above, whether the
                 // timer was stopped or the thread was aborted.

@@ -24,7 +24,7 @@ namespace OPC_Milestone
             while (_stopThread == false)
             {
                 // This outer catch keeps the thread running. An exception from indexing listGateway
-                // or recordingServer, or from MILSETONE_RestartSession, is logged and the next pass
+                // or recordingServer, or from MILESTONE_RestartSession, is logged and the next pass
                 // waits the timeout, unless the thread is being stopped.
                 try
                 {
@@ -1225,7 +1225,7 @@ namespace OPC_Milestone
                                         continue;
                                     }
                                     //Milestone recording server disconnected, ora eseguo RE-SESSION
-                                    MILSETONE_RestartSession(GW, rs);
+                                    MILESTONE_RestartSession(GW, rs);
                                     //Se errore in Connessione sleep di 5 sec
                                     if (OPCInterface.listGateway[GW].recordingServer[rs].status != eRecordingServerStatus.connected)
                                         Thread.Sleep(timeout);

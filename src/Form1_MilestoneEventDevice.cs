@@ -84,7 +84,7 @@ namespace OPC_Milestone
 
 
                     // Login settings are looked up by strIP. Their Token is reused later to open
-                    // recorder status sessions, including in MILSETONE_RestartSession.
+                    // recorder status sessions, including in MILESTONE_RestartSession.
                     OPCInterface.listGateway[g].objLoginSettings = VideoOS.Platform.Login.LoginSettingsCache.GetLoginSettings(OPCInterface.listGateway[g].strIP);
                     OPCInterface.listGateway[g].itemServer = VideoOS.Platform.Configuration.Instance.GetItem(Configuration.Instance.ServerFQID);
 
@@ -119,32 +119,32 @@ namespace OPC_Milestone
                     int numRecordingServer = 0;
                     bool boolNewRecFound = false;
                     //Get All TriggerEvent
-                    foreach (Item aria in itemList_1)
+                    foreach (Item childItem in itemList_1)
                     {
                         //Get Trigger/Event
-                        if (aria.FQID.Kind == VideoOS.Platform.Kind.TriggerEvent && boolIsTriggerEventEnabled == true)
+                        if (childItem.FQID.Kind == VideoOS.Platform.Kind.TriggerEvent && boolIsTriggerEventEnabled == true)
                         {
-                            List<Item> triggerEvents = aria.GetChildren();
+                            List<Item> triggerEvents = childItem.GetChildren();
                             // The dictionary is replaced rather than reused, so trigger events
                             // deleted on the server do not survive a reconnect.
                             OPCInterface.listGateway[g].objAllTriggerEvent = new Dictionary<Guid, Item>();
                             MILESTONE_FindAllTriggerEvent(triggerEvents, OPCInterface.listGateway[g].objAllTriggerEvent);
                
                             //Getting Information For Device Event
-                            int postion = 0;
+                            int position = 0;
                             foreach (Item triggerEventInfo in OPCInterface.listGateway[g].objAllTriggerEvent.Values)
                             {
                                 numTriggerEvent++;
-                                MILESTONE_InitEntity(triggerEventInfo, g, postion, enumEntityValueType.TriggerEvent, cmdAutoAlignment);
+                                MILESTONE_InitEntity(triggerEventInfo, g, position, enumEntityValueType.TriggerEvent, cmdAutoAlignment);
                             }
 
                             OPC_LOG(enumImageLOG.Info, "Milestone", string.Format(" - TRIGGER EVENT: {0}", OPCInterface.listGateway[g].objAllTriggerEvent.Values.Count));
                         }
                         //When Server...
-                        if (aria.FQID.Kind == VideoOS.Platform.Kind.Server && boolIsRecordingServerEnabled == true)
+                        if (childItem.FQID.Kind == VideoOS.Platform.Kind.Server && boolIsRecordingServerEnabled == true)
                         {
                             numRecordingServer++;
-                            string RecordingServer_ObjectId = aria.FQID.ObjectId.ToString();
+                            string RecordingServer_ObjectId = childItem.FQID.ObjectId.ToString();
                             List<XML_RecordingServer> listRec = new List<XML_RecordingServer>();
                             // Recorders are looked up in and added to the first gateway of the XML
                             // configuration, whatever g is.
@@ -155,7 +155,7 @@ namespace OPC_Milestone
                                 // Numbering continues after the existing entries. For example,
                                 // with 3 servers already listed, the new one gets "4".
                                 int index = listRec.Count + 1;
-                                string recDisplayName = aria.Name;
+                                string recDisplayName = childItem.Name;
                                 // Newly found servers are stored with Enabled false. They are only
                                 // written to the configuration and are not monitored until enabled
                                 // there, because only enabled ones reach recordingServer below.
@@ -165,8 +165,8 @@ namespace OPC_Milestone
                             }
                             else if (recSearch.Enabled)
                             {
-                                OPC_LOG(enumImageLOG.Info, "Milestone", string.Format("{0} [{1} - {2}. Loading configuration. Found Corporate Recording Server.]", "Connection in progress ", aria.Name, OPCInterface.listGateway[g].getUri()));
-                                OPCInterface.listGateway[g].recordingServer.Add(new OPC_RecordingServer(aria));
+                                OPC_LOG(enumImageLOG.Info, "Milestone", string.Format("{0} [{1} - {2}. Loading configuration. Found Corporate Recording Server.]", "Connection in progress ", childItem.Name, OPCInterface.listGateway[g].getUri()));
+                                OPCInterface.listGateway[g].recordingServer.Add(new OPC_RecordingServer(childItem));
                             }
                         }
                     }
@@ -231,7 +231,7 @@ namespace OPC_Milestone
                 // what the connections registered.
                 for (int r = 0; r < OPCInterface.listGateway[g].recordingServer.Count; ++r)
                 {
-                    MILSETONE_ConnectionRecorder(g, r, cmdAutoAlignment);
+                    MILESTONE_ConnectionRecorder(g, r, cmdAutoAlignment);
                 }
                 OPC_LOG(enumImageLOG.Info, "Milestone", string.Format("Setup Recording Server: completed"));
                 OPC_LOG(enumImageLOG.Info, "Milestone", string.Format(""));
@@ -340,7 +340,7 @@ namespace OPC_Milestone
         /// Replaces the status session of recorder rs on gateway g. The old session is stopped, a
         /// new one is started, and event, configuration and device subscriptions are renewed.
         /// </summary>
-        public void MILSETONE_RestartSession(int g, int rs)
+        public void MILESTONE_RestartSession(int g, int rs)
         {
             
             try

@@ -13,11 +13,11 @@ namespace OPC_Milestone
      /// passes each item to MILESTONE_InitEntity with cmdAutoAlignment. The outer catch means no
      /// exception reaches the caller; failures only show up in the log.
      /// </summary>
-     public void MILSETONE_ConnectionRecorder(int g, int rs, enumGatewayAutoAlignmentConfig cmdAutoAlignment)
+     public void MILESTONE_ConnectionRecorder(int g, int rs, enumGatewayAutoAlignmentConfig cmdAutoAlignment)
         {
             try
             {
-                int nPosizioneuseSubscribeDevice = 0;
+                int nPositionUsedSubscribeDevice = 0;
 
 
 
@@ -345,8 +345,8 @@ namespace OPC_Milestone
 
                     if ((LOGdetail == enumLOGdetail.Medium) || (LOGdetail == enumLOGdetail.High))
                     {
-                        // nPosizioneuseSubscribeDevice is logged as it stands.
-                        OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Start Status Session. arraySubscribeDevice position used [{1}] size [{2}]", OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.Name, nPosizioneuseSubscribeDevice, arraySubscribeDeviceSize));
+                        // nPositionUsedSubscribeDevice is logged as it stands.
+                        OPC_LOG(enumImageLOG.Info, "OPC Server", string.Format("Recording Server [{0}] Start Status Session. arraySubscribeDevice position used [{1}] size [{2}]", OPCInterface.listGateway[g].recordingServer[rs].itemRecorder.Name, nPositionUsedSubscribeDevice, arraySubscribeDeviceSize));
                     }
 
                     // ToArray sends every id collected so far, including any repeats. Each id goes
