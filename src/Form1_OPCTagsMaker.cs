@@ -98,11 +98,9 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].typeOfTag = 0; //plain
                 OPCInterface.listTags[tT].ValueType = enumTypeVariable.Int32;
 
-                Int32 temp;
-                temp = OPCInterface.objSettings.intReconnectionFrequency;
                 // The last CreateTag argument is true here, as it is for every tag whose
                 // enumIsWrite is a command type. Tags created with NoCommandTag pass false.
-                TagHandle[tT] = WtOPCsvr_Library.WtOPCsvr_DLL.CreateTag(szTagName, temp, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD, true);
+                TagHandle[tT] = WtOPCsvr_Library.WtOPCsvr_DLL.CreateTag(szTagName, OPCInterface.objSettings.intReconnectionFrequency, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD, true);
 
                 // tT is advanced in both branches of every block. Omitting it in either branch
                 // would shift every following tag.
@@ -110,11 +108,9 @@ namespace OPC_Milestone
             }
             else
             {
-                Int32 temp;
-                temp = OPCInterface.objSettings.intReconnectionFrequency;
                 // On refresh the settings tags always carry good quality, because their values
                 // come from local settings and not from the gateway.
-                WtOPCsvr_Library.WtOPCsvr_DLL.UpdateTag(TagHandle[tT], temp, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD);
+                WtOPCsvr_Library.WtOPCsvr_DLL.UpdateTag(TagHandle[tT], OPCInterface.objSettings.intReconnectionFrequency, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD);
 
                 tT++;
             }
@@ -136,17 +132,13 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].typeOfTag = 0; //plain
                 OPCInterface.listTags[tT].ValueType = enumTypeVariable.Int32;
 
-                Int32 temp;
-                temp = OPCInterface.objSettings.intStatusUpdate_ms;
-                TagHandle[tT] = WtOPCsvr_Library.WtOPCsvr_DLL.CreateTag(szTagName, temp, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD, true);
+                TagHandle[tT] = WtOPCsvr_Library.WtOPCsvr_DLL.CreateTag(szTagName, OPCInterface.objSettings.intStatusUpdate_ms, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD, true);
 
                 tT++;
             }
             else
             {
-                Int32 temp;
-                temp = OPCInterface.objSettings.intStatusUpdate_ms;
-                WtOPCsvr_Library.WtOPCsvr_DLL.UpdateTag(TagHandle[tT], temp, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD);
+                WtOPCsvr_Library.WtOPCsvr_DLL.UpdateTag(TagHandle[tT], OPCInterface.objSettings.intStatusUpdate_ms, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD);
 
                 tT++;
             }
@@ -171,19 +163,15 @@ namespace OPC_Milestone
                 OPCInterface.listTags[tT].typeOfTag = 0; //plain
                 OPCInterface.listTags[tT].ValueType = enumTypeVariable.String;
 
-                string temp;
-                temp = OPCInterface.dateXMLUploaded.ToString();
                 // Created with false like the other non-command tags, because its enumIsWrite is
                 // NoCommandTag.
-                TagHandle[tT] = WtOPCsvr_Library.WtOPCsvr_DLL.CreateTag(szTagName, temp, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD, false);
+                TagHandle[tT] = WtOPCsvr_Library.WtOPCsvr_DLL.CreateTag(szTagName, OPCInterface.dateXMLUploaded.ToString(), WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD, false);
 
                 tT++;
             }
             else
             {
-                string temp;
-                temp = OPCInterface.dateXMLUploaded.ToString();
-                WtOPCsvr_Library.WtOPCsvr_DLL.UpdateTag(TagHandle[tT], temp, WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD);
+                WtOPCsvr_Library.WtOPCsvr_DLL.UpdateTag(TagHandle[tT], OPCInterface.dateXMLUploaded.ToString(), WtOPCsvr_Library.WtOPCsvr_DLL.OPC_QUALITY_GOOD);
 
                 tT++;
             }
