@@ -950,12 +950,12 @@ namespace OPC_Milestone
             if (this.S4S_Host_isConnected)
             {
                 this.m_FormSystemConfiguration.GUI_pictureBox_Status_Connection_Host_Server.Visible = true;
-                this.m_FormSystemConfiguration.GUI_pictureBox_Status_Disonnection_Host_Server.Visible = false;
+                this.m_FormSystemConfiguration.GUI_pictureBox_Status_Disconnection_Host_Server.Visible = false;
             }
             else
             {
                 this.m_FormSystemConfiguration.GUI_pictureBox_Status_Connection_Host_Server.Visible = false;
-                this.m_FormSystemConfiguration.GUI_pictureBox_Status_Disonnection_Host_Server.Visible = true;
+                this.m_FormSystemConfiguration.GUI_pictureBox_Status_Disconnection_Host_Server.Visible = true;
             }
             // Settings are applied only when the dialog returns OK. Cancel leaves the detector ID,
             // port and enable flag untouched.

@@ -31,7 +31,7 @@ namespace OPC_Milestone
 
             m_FormConnectionParameters.numericUpDownReconnectionFrequency.Value = (decimal)(OPCInterface.objSettings.intReconnectionFrequency / 1000);
             m_FormConnectionParameters.numericUpDownSystemUpdate.Value = (decimal)OPCInterface.objSettings.intStatusUpdate_ms;
-            m_FormConnectionParameters.comboBox_DetaliLOG.SelectedIndex = Convert.ToInt32(XMLInterface.objSettings.enumLogDetail) - 1;
+            m_FormConnectionParameters.comboBox_DetailLOG.SelectedIndex = Convert.ToInt32(XMLInterface.objSettings.enumLogDetail) - 1;
             m_FormConnectionParameters.textBox_Delimiter_Export_CSV_file.Text = OPCInterface.objSettings.strCSVexportDelimiter.ToString();
             m_FormConnectionParameters.checkBox_Export_Full.Checked = Convert.ToBoolean(OPCInterface.objSettings.intExport_Full);
             // Same millisecond/second round trip as the reconnection frequency, reversed at 98.
@@ -64,7 +64,7 @@ namespace OPC_Milestone
             // Stop  XML_Read_Filters
 
             // Start XML_Read_File_Gateway
-            m_FormConnectionParameters.numericUpDown1.Value = OPCInterface.listGateway[0].intID;
+            m_FormConnectionParameters.numericUpDown_Gateway_ID.Value = OPCInterface.listGateway[0].intID;
             m_FormConnectionParameters.textBox_Gateway_Description.Text = OPCInterface.listGateway[0].strDescription;
             // The connection type is 1-based like the log detail, so 1 selects the first address
             // type.
@@ -95,7 +95,7 @@ namespace OPC_Milestone
                     // Start XML_Update_File_LOG
                     XMLInterface.objSettings.strReconnectionFrequency = (m_FormConnectionParameters.numericUpDownReconnectionFrequency.Value * 1000).ToString();
                     XMLInterface.objSettings.strStatusUpdate_ms = m_FormConnectionParameters.numericUpDownSystemUpdate.Value.ToString();
-                    XMLInterface.objSettings.enumLogDetail = (enumLOGdetail)(m_FormConnectionParameters.comboBox_DetaliLOG.SelectedIndex + 1);
+                    XMLInterface.objSettings.enumLogDetail = (enumLOGdetail)(m_FormConnectionParameters.comboBox_DetailLOG.SelectedIndex + 1);
 
                     if (m_FormConnectionParameters.checkBox_Export_Full.Checked == false)
                     { XMLInterface.objSettings.strExport_Full = "0"; }

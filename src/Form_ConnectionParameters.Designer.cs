@@ -24,7 +24,7 @@ namespace OPC_Milestone
             this.label_AutomaticCommandReset = new System.Windows.Forms.Label();
             this.numericUpDownAutomaticCommandReset = new System.Windows.Forms.NumericUpDown();
             this.label_DetailLOG = new System.Windows.Forms.Label();
-            this.comboBox_DetaliLOG = new System.Windows.Forms.ComboBox();
+            this.comboBox_DetailLOG = new System.Windows.Forms.ComboBox();
             this.label_Delimiter = new System.Windows.Forms.Label();
             this.textBox_Delimiter_Export_CSV_file = new System.Windows.Forms.TextBox();
             this.checkBox_Export_Full = new System.Windows.Forms.CheckBox();
@@ -41,7 +41,7 @@ namespace OPC_Milestone
             this.checkBox_Camera_Motion = new System.Windows.Forms.CheckBox();
             this.checkBox_Camera_Ptz = new System.Windows.Forms.CheckBox();
             this.label_Gateway_ID = new System.Windows.Forms.Label();
-            this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDown_Gateway_ID = new System.Windows.Forms.NumericUpDown();
             this.label_Gateway_Description = new System.Windows.Forms.Label();
             this.textBox_Gateway_Description = new System.Windows.Forms.TextBox();
             this.label_Gateway_AddressType = new System.Windows.Forms.Label();
@@ -140,12 +140,12 @@ namespace OPC_Milestone
             this.label_DetailLOG.AutoSize = true;
             this.label_DetailLOG.Text = "Level of LOG detail";
             // 
-            // comboBox_DetaliLOG
+            // comboBox_DetailLOG
             // 
-            this.comboBox_DetaliLOG.Name = "comboBox_DetaliLOG";
-            this.comboBox_DetaliLOG.Location = new System.Drawing.Point(200, 96);
-            this.comboBox_DetaliLOG.Size = new System.Drawing.Size(100, 21);
-            this.comboBox_DetaliLOG.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox_DetailLOG.Name = "comboBox_DetailLOG";
+            this.comboBox_DetailLOG.Location = new System.Drawing.Point(200, 96);
+            this.comboBox_DetailLOG.Size = new System.Drawing.Size(100, 21);
+            this.comboBox_DetailLOG.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label_Delimiter
             // 
@@ -261,15 +261,15 @@ namespace OPC_Milestone
             this.label_Gateway_ID.AutoSize = true;
             this.label_Gateway_ID.Text = "Gateway ID";
             // 
-            // numericUpDown1
+            // numericUpDown_Gateway_ID
             // 
-            this.numericUpDown1.Name = "numericUpDown1";
-            this.numericUpDown1.Location = new System.Drawing.Point(520, 12);
-            this.numericUpDown1.Size = new System.Drawing.Size(100, 20);
-            this.numericUpDown1.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.numericUpDown1.Maximum = new decimal(new int[] { 50, 0, 0, 0 });
-            this.numericUpDown1.Increment = new decimal(new int[] { 1, 0, 0, 0 });
-            this.numericUpDown1.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDown_Gateway_ID.Name = "numericUpDown_Gateway_ID";
+            this.numericUpDown_Gateway_ID.Location = new System.Drawing.Point(520, 12);
+            this.numericUpDown_Gateway_ID.Size = new System.Drawing.Size(100, 20);
+            this.numericUpDown_Gateway_ID.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDown_Gateway_ID.Maximum = new decimal(new int[] { 50, 0, 0, 0 });
+            this.numericUpDown_Gateway_ID.Increment = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDown_Gateway_ID.Value = new decimal(new int[] { 1, 0, 0, 0 });
             // 
             // label_Gateway_Description
             // 
@@ -381,7 +381,7 @@ namespace OPC_Milestone
             this.Controls.Add(this.label_AutomaticCommandReset);
             this.Controls.Add(this.numericUpDownAutomaticCommandReset);
             this.Controls.Add(this.label_DetailLOG);
-            this.Controls.Add(this.comboBox_DetaliLOG);
+            this.Controls.Add(this.comboBox_DetailLOG);
             this.Controls.Add(this.label_Delimiter);
             this.Controls.Add(this.textBox_Delimiter_Export_CSV_file);
             this.Controls.Add(this.checkBox_Export_Full);
@@ -398,7 +398,7 @@ namespace OPC_Milestone
             this.Controls.Add(this.checkBox_Camera_Motion);
             this.Controls.Add(this.checkBox_Camera_Ptz);
             this.Controls.Add(this.label_Gateway_ID);
-            this.Controls.Add(this.numericUpDown1);
+            this.Controls.Add(this.numericUpDown_Gateway_ID);
             this.Controls.Add(this.label_Gateway_Description);
             this.Controls.Add(this.textBox_Gateway_Description);
             this.Controls.Add(this.label_Gateway_AddressType);
@@ -433,7 +433,7 @@ namespace OPC_Milestone
         private System.Windows.Forms.Label label_AutomaticCommandReset;
         public System.Windows.Forms.NumericUpDown numericUpDownAutomaticCommandReset;
         private System.Windows.Forms.Label label_DetailLOG;
-        public System.Windows.Forms.ComboBox comboBox_DetaliLOG;
+        public System.Windows.Forms.ComboBox comboBox_DetailLOG;
         private System.Windows.Forms.Label label_Delimiter;
         public System.Windows.Forms.TextBox textBox_Delimiter_Export_CSV_file;
         public System.Windows.Forms.CheckBox checkBox_Export_Full;
@@ -450,7 +450,7 @@ namespace OPC_Milestone
         public System.Windows.Forms.CheckBox checkBox_Camera_Motion;
         public System.Windows.Forms.CheckBox checkBox_Camera_Ptz;
         private System.Windows.Forms.Label label_Gateway_ID;
-        public System.Windows.Forms.NumericUpDown numericUpDown1;
+        public System.Windows.Forms.NumericUpDown numericUpDown_Gateway_ID;
         private System.Windows.Forms.Label label_Gateway_Description;
         public System.Windows.Forms.TextBox textBox_Gateway_Description;
         private System.Windows.Forms.Label label_Gateway_AddressType;

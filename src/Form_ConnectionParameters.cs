@@ -17,8 +17,8 @@ namespace OPC_Milestone
         // Prepares the dialog before the caller fills it.
         public void initialize()
         {
-            comboBox_DetaliLOG.Items.Clear();
-            comboBox_DetaliLOG.Items.AddRange(new object[] { "LOW", "MEDIUM", "HIGH" });
+            comboBox_DetailLOG.Items.Clear();
+            comboBox_DetailLOG.Items.AddRange(new object[] { "LOW", "MEDIUM", "HIGH" });
             comboBox_Gateway_AddressType.Items.Clear();
             foreach (EVI_enum_ConnectionType type in Enum.GetValues(typeof(EVI_enum_ConnectionType)))
             {
@@ -49,7 +49,7 @@ namespace OPC_Milestone
         private void button_OK_Click(object sender, EventArgs e)
         {
             XML_Gateway gateway = listTempGateway[0];
-            gateway.strID = numericUpDown1.Value.ToString();
+            gateway.strID = numericUpDown_Gateway_ID.Value.ToString();
             gateway.strDescription = textBox_Gateway_Description.Text;
             gateway.strConnectionType = (comboBox_Gateway_AddressType.SelectedIndex + 1).ToString();
             gateway.strIP = textBox_Gateway_IP.Text;

@@ -54,7 +54,7 @@ namespace OPC_Milestone
             this.GUI_button_EnableServerDetector = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.GUI_pictureBox_Status_Disonnection_Host_Server = new System.Windows.Forms.PictureBox();
+            this.GUI_pictureBox_Status_Disconnection_Host_Server = new System.Windows.Forms.PictureBox();
             this.GUI_pictureBox_Status_Connection_Host_Server = new System.Windows.Forms.PictureBox();
             this.OPC_GUI_numericUpDown_Port = new System.Windows.Forms.NumericUpDown();
             this.OPC_GUI_numericUpDownID_DETECTOR = new System.Windows.Forms.NumericUpDown();
@@ -64,7 +64,7 @@ namespace OPC_Milestone
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.OPC_GUI_groupBox_SystemProperty.SuspendLayout();
             this.groupBox3.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.GUI_pictureBox_Status_Disonnection_Host_Server)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.GUI_pictureBox_Status_Disconnection_Host_Server)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.GUI_pictureBox_Status_Connection_Host_Server)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.OPC_GUI_numericUpDown_Port)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.OPC_GUI_numericUpDownID_DETECTOR)).BeginInit();
@@ -289,7 +289,7 @@ namespace OPC_Milestone
             this.groupBox3.Controls.Add(this.GUI_button_EnableServerDetector);
             this.groupBox3.Controls.Add(this.label3);
             this.groupBox3.Controls.Add(this.label4);
-            this.groupBox3.Controls.Add(this.GUI_pictureBox_Status_Disonnection_Host_Server);
+            this.groupBox3.Controls.Add(this.GUI_pictureBox_Status_Disconnection_Host_Server);
             this.groupBox3.Controls.Add(this.GUI_pictureBox_Status_Connection_Host_Server);
             this.groupBox3.Controls.Add(this.OPC_GUI_numericUpDown_Port);
             this.groupBox3.Controls.Add(this.OPC_GUI_numericUpDownID_DETECTOR);
@@ -349,16 +349,16 @@ namespace OPC_Milestone
             this.label4.Text = "ID:";
             this.label4.Visible = false;
             // 
-            // GUI_pictureBox_Status_Disonnection_Host_Server
+            // GUI_pictureBox_Status_Disconnection_Host_Server
             // 
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.Image = ((System.Drawing.Image)(resources.GetObject("GUI_pictureBox_Status_Disonnection_Host_Server.Image")));
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.Location = new System.Drawing.Point(11, 44);
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.Name = "GUI_pictureBox_Status_Disonnection_Host_Server";
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.Size = new System.Drawing.Size(16, 16);
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.TabIndex = 37;
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.TabStop = false;
-            this.GUI_pictureBox_Status_Disonnection_Host_Server.Visible = false;
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.Image = ((System.Drawing.Image)(resources.GetObject("GUI_pictureBox_Status_Disconnection_Host_Server.Image")));
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.Location = new System.Drawing.Point(11, 44);
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.Name = "GUI_pictureBox_Status_Disconnection_Host_Server";
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.Size = new System.Drawing.Size(16, 16);
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.TabIndex = 37;
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.TabStop = false;
+            this.GUI_pictureBox_Status_Disconnection_Host_Server.Visible = false;
             // 
             // GUI_pictureBox_Status_Connection_Host_Server
             // 
@@ -428,7 +428,7 @@ namespace OPC_Milestone
             this.OPC_GUI_groupBox_SystemProperty.PerformLayout();
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.GUI_pictureBox_Status_Disonnection_Host_Server)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.GUI_pictureBox_Status_Disconnection_Host_Server)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.GUI_pictureBox_Status_Connection_Host_Server)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.OPC_GUI_numericUpDown_Port)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.OPC_GUI_numericUpDownID_DETECTOR)).EndInit();
@@ -462,7 +462,7 @@ namespace OPC_Milestone
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Button button1;
         public System.Windows.Forms.NumericUpDown OPC_GUI_numericUpDown_Port;
-        public System.Windows.Forms.PictureBox GUI_pictureBox_Status_Disonnection_Host_Server;
+        public System.Windows.Forms.PictureBox GUI_pictureBox_Status_Disconnection_Host_Server;
         public System.Windows.Forms.PictureBox GUI_pictureBox_Status_Connection_Host_Server;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.Button GUI_button_DisableServerDetector;
