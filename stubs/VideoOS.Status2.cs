@@ -1,6 +1,6 @@
 // STAND-IN for the VMS SDK's status service (VideoOS.Platform.SDK.Proxy.Status2) and its event
 // ids (VideoOS.Common.Integration.Definition). The answers come from the simulated site
-// (SimulatedSite.cs); the event ids are the ones the program itself names in Form1.8.cs.
+// (SimulatedSite.cs); the event ids are the ones the program itself names in Form1_MilestoneFind.cs.
 using System;
 
 namespace VideoOS.Common.Integration.Definition
